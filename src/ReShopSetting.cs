@@ -1,0 +1,10 @@
+using UnityEngine;
+
+public class ReShopSetting : MonoBehaviour
+{
+    void Start()
+    {
+        GetComponent<Renderer>().enabled = false;
+        GetComponent<Collider>().enabled = false;
+    }
+}

@@ -1,0 +1,70 @@
+using UnityEngine;
+using System.Collections;
+using System.IO;
+
+/// <summary>
+/// Takes a screenshot for the ending share button and shares it through NativeShare.
+/// </summary>
+public class SnsEndding : MonoBehaviour {
+
+	public Texture2D EnddingImage;
+	public Material Button_Share;
+	public bool Setting;
+	
+	/// <summary>
+	/// The coroutine finishes only at frame end, so the material here gets the texture from the
+	/// last capture, or none on the first call.
+	/// </summary>
+	public void ScreenshotSetting () {
+		
+		// 스크린샷 촬영 실행
+		StartCoroutine(UploadPNG());
+		
+		// 공유 버튼 이미지 설정
+		Button_Share.mainTexture = EnddingImage;
+	}
+	
+	/// <summary>
+	/// ReadPixels is valid only after rendering is complete, which is why it waits for the end of
+	/// the frame.
+	/// </summary>
+	IEnumerator UploadPNG() {
+		
+		// We should only read the screen buffer after rendering is complete
+		yield return new WaitForEndOfFrame();
+
+		// Create a texture the size of the screen, RGB24 format
+		int width = Screen.width; 
+		int height = Screen.height; 
+		EnddingImage  = new Texture2D( width, height, TextureFormat.RGB24, false );
+
+		// Read screen contents into the texture
+		EnddingImage.ReadPixels( new Rect(0, 0, Screen.width, Screen.height), 0, 0, false );
+		EnddingImage.Apply();
+	}
+
+	/// <summary>
+	/// The file is written and shared whatever the permission answer is; the result is only logged.
+	/// </summary>
+	public void SnsShareSetting () {
+		
+		// 해당 폴더에 접근 권한 요청
+		AndroidRuntimePermissions.Permission result = AndroidRuntimePermissions.RequestPermission("android.permission.WRITE_EXTERNAL_STORAGE");
+
+		// 접근 권한 확인
+		if (result == AndroidRuntimePermissions.Permission.Granted) {
+			Debug.Log("We have permission to access external storage!");
+		}else{
+			Debug.Log("Permission state: " + result);
+		}
+		
+		// 스크린샷 저장 폴더
+		string screenShotPath = System.IO.Path.Combine(Application.temporaryCachePath, "shared img.png");
+		
+		// EnddingImage must already have been captured by ScreenshotSetting.
+		System.IO.File.WriteAllBytes(screenShotPath, EnddingImage.EncodeToPNG());
+
+		new NativeShare().AddFile(screenShotPath).SetText("#GarbageDay").Share();
+	}
+	
+}
