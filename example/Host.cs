@@ -84,10 +84,12 @@ public static class Host
 		Frames (1);
 	}
 
-	/// <summary>The Android back key, pressed for one frame.</summary>
+	/// <summary>The Android back key, pressed for one frame and released on the next.</summary>
 	public static void Back ()
 	{
 		Input.keysDown.Add (KeyCode.Escape);
+		Frames (1);
+		Input.keysUp.Add (KeyCode.Escape);
 		Frames (1);
 	}
 

@@ -170,10 +170,11 @@ public class AnalyticsSystem : MonoBehaviour
     {
         Debug.Log("PackageCheck");
 
-        // Reports the count saved under Package_ plus Set. A key that was never written reports 0.
+        // Set is the package index 0 to 2, saved by the shop as Package_1 to Package_3. A key that
+        // was never written reports 0.
         Analytics.CustomEvent("PackageCheck", new Dictionary<string, object>
         {
-            {"Package" , PlayerPrefs.GetInt("Package_"+Set) }
+            {"Package" , PlayerPrefs.GetInt("Package_"+(Set + 1)) }
         });
     }
 

@@ -213,8 +213,8 @@ public class InAppSystem : MonoBehaviour , IStoreListener
                     PlayerPrefs.SetInt("WayGet7", 1);
                     PlayerPrefs.SetInt("WayGet10", 1);
                     PlayerPrefs.SetInt("CostumeGet2", 1);
-                    PlayerPrefs.SetInt("CostumeGe7", 1);
-                    PlayerPrefs.SetInt("CostumeGe9", 1);
+                    PlayerPrefs.SetInt("CostumeGet7", 1);
+                    PlayerPrefs.SetInt("CostumeGet9", 1);
                     PlayerPrefs.SetInt("Package_3", 1);
                     PlayerPrefs.SetInt("PackageGet2", 1);
                 }

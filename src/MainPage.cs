@@ -347,7 +347,7 @@ public class MainPage : MonoBehaviour {
 					PlayerPrefs.SetInt("NormalModeStage", 1);
 					PlayerPrefs.SetInt("Normal_LongStageCheck", 0);
 					PlayerPrefs.SetInt("MaxNormalModeStage", 1);
-					PlayerPrefs.SetInt("First_1Stage", 0);
+					PlayerPrefs.SetInt("Normal_First_1Stage", 0);
 					PlayerPrefs.SetInt("StagePoint", 1);
 					PlayerPrefs.SetInt("First_1Stage", 0);
 					PlayerPrefs.SetInt("NormalModePipeIn", 0);

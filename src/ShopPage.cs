@@ -1178,7 +1178,7 @@ public class ShopPage : MonoBehaviour {
 	//---------------------------------
 	public void CoinLackEvent()
 	{
-		ShopPigDogSystemClass.Event_Get_Coin ();
+		ShopPigDogSystemClass.Event_CoinLack ();
 
 		//--------------------
 		ItemType = 5;

@@ -8,18 +8,21 @@ using Xunit;
 public static class Play
 {
 	/// <summary>A fresh engine on 1.LogoPage with an empty save in a file of its own.</summary>
-	public static void Fresh (SystemLanguage language = SystemLanguage.English)
+	public static void Fresh (SystemLanguage language = SystemLanguage.English, int seed = 1)
 	{
 		System.Environment.SetEnvironmentVariable ("PLAYERPREFS_FILE", Path.Combine (Path.GetTempPath (), "tests-playerprefs.tsv"));
 		PlayerPrefs.DeleteAll ();
 		Application.systemLanguage = language;
+		Random.InitState (seed);
+		Screen.width = 1920;
+		Screen.height = 1080;
 		Host.Start ();
 	}
 
 	/// <summary>From the start to the main page, with its buttons grown in.</summary>
-	public static void ToMainPage ()
+	public static void ToMainPage (int seed = 1)
 	{
-		Fresh ();
+		Fresh (seed: seed);
 		Assert.True (Host.WaitFor ("2.MainPage"));
 		Host.Wait (1);
 	}

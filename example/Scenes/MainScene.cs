@@ -34,7 +34,8 @@ public static class MainScene
 		main.Button_Hard = main.HardButton = Kit.Button ("Button_Hard", 2, 0.5f, 0, page, 1.5f);
 		main.Button_Shop = Kit.Button ("Button_Shop", -6.63f, -2.54f, 0, page);
 		main.Button_Option = Kit.Button ("Button_Option", 7.05f, -2.54f, 0, page);
-		main.GameLogo = Kit.Button ("MainLogo", 0, 3.5f, 1, page);
+		main.GameLogo = Kit.Image ("MainLogo", 0, 3.5f, 1, page);
+		main.GameLogo.With<Animation> ();
 		main.CanObject = Kit.Obj ("CanObject", 0, -3, 0, page);
 		main.CanObject.With<Animation> ().clip = Kit.Grow ("CanOn", 1, 1);
 		main.Button_Normal.GetComponent<Animation> ().clip = Kit.Grow ("ButtonOn", 1.5f, 1.5f);
@@ -125,7 +126,7 @@ public static class MainScene
 		noAds.On = Kit.Mat ("NoAdsOn");
 		noAds.Off = Kit.Mat ("NoAdsOff");
 		noAds.NoAdsEventObject = Kit.Prefab (Kit.Effect ("NoAdsEffect").gameObject);
-		Engine.Find ("Button_Reshop").With<ReShopSetting> ();
+		if (Application.platform == RuntimePlatform.Android) Engine.Find ("Button_Reshop").With<ReShopSetting> ();
 
 		Props (main);
 
@@ -212,14 +213,14 @@ public static class MainScene
 		creat.StartObject = new[] { Kit.Obj ("Start0", -5, -15, 2), Kit.Obj ("Start1", 0, -15, 2), Kit.Obj ("Start2", 5, -15, 2) };
 
 		Transform can = main.CanObject.transform;
-		foreach (float x in new[] { -0.8f, 0.8f }) {
+		foreach (float x in new[] { -1.4f, 1.4f }) {
 			GameObject wall = Kit.Obj ("CanWall", x, 0, 2, can);
 			wall.tag = "Can";
-			wall.transform.localScale = new Vector3 (0.2f, 1.5f, 1);
+			wall.transform.localScale = new Vector3 (0.3f, 1.5f, 1);
 			wall.With<BoxCollider> ();
 		}
 		StartGoal goal = Kit.Obj ("CanGoal", 0, 0, 2, can).With<StartGoal> ();
-		goal.transform.localScale = new Vector3 (1.4f, 1, 1);
+		goal.transform.localScale = new Vector3 (2.5f, 1, 1);
 		goal.gameObject.With<BoxCollider> ().isTrigger = true;
 		goal.MainSoundSystemClass = main.MainSoundSystemClass;
 		goal.GoalEff = Kit.Effect ("GoalEff", can);
