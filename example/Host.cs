@@ -16,6 +16,7 @@ public static class Host
 		Application.platform = RuntimePlatform.Android;
 		Engine.Scenes ["1.LogoPage"] = LogoScene.Build;
 		Engine.Scenes ["2.MainPage"] = MainScene.Build;
+		Engine.Scenes ["InGame"] = InGameScene.Build;
 		Engine.LoadScene ("1.LogoPage");
 	}
 

@@ -27,6 +27,32 @@ public static class Play
 		Host.Wait (1);
 	}
 
+	/// <summary>From the start into a normal-mode stage, played until the shot is open. Tutorials
+	/// count as seen unless asked for.</summary>
+	public static GameManager ToStage (int stage, bool tutorials = false, int seed = 1)
+	{
+		ToMainPage (seed);
+		return Enter (stage, tutorials);
+	}
+
+	/// <summary>From the main page into a normal-mode stage, played until the shot is open.</summary>
+	public static GameManager Enter (int stage, bool tutorials = false)
+	{
+		PlayerPrefs.SetInt ("NormalModeStage", stage);
+		if (!tutorials) PlayerPrefs.SetInt ("TutorialCheck", 4);
+		Host.Tap ("Button_Normal");
+		Assert.True (Host.WaitFor ("InGame"));
+		return Ready ();
+	}
+
+	/// <summary>Runs frames until the stage is open for the shot.</summary>
+	public static GameManager Ready ()
+	{
+		for (int i = 0; i < 300 && GameManager.Instance.GameOver != 1; i++) Host.Frames (1);
+		Assert.Equal (1, GameManager.Instance.GameOver);
+		return GameManager.Instance;
+	}
+
 	/// <summary>Restarts the game on the save the last run left.</summary>
 	public static void Restart ()
 	{

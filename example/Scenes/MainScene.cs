@@ -185,9 +185,10 @@ public static class MainScene
 		fade.FaidInOutImage = Kit.Image ("FaidInOutImage", 0, 0, -5);
 		fade.FaidInOutImage.With<Animation> ();
 		fade.FaidInOutImage.GetComponent<Renderer> ().enabled = false;
-		fade.StageCountText = Kit.Label ("StageCountText", 0, 0.5f, -6);
-		fade.MaxStageCountText = Kit.Label ("MaxStageCountText", 0, -0.5f, -6);
-		fade.ModeImage = Kit.Image ("ModeImage", 0, 1.5f, -6);
+		Transform cover = fade.FaidInOutImage.transform;
+		fade.StageCountText = Kit.Label ("StageCountText", 0, 0.05f, -0.1f, cover);
+		fade.MaxStageCountText = Kit.Label ("MaxStageCountText", 0, -0.05f, -0.1f, cover);
+		fade.ModeImage = Kit.Image ("ModeImage", 0, 0.15f, -0.1f, cover);
 		fade.StageCountText.GetComponent<Renderer> ().enabled = false;
 		fade.MaxStageCountText.GetComponent<Renderer> ().enabled = false;
 		fade.ModeImage.GetComponent<Renderer> ().enabled = false;

@@ -157,6 +157,8 @@ namespace UnityEngine
 
 		public Vector3 right { get { return rotation * Vector3.right; } }
 
+		public Transform GetChild (int index) { return children [index]; }
+
 		public Vector3 TransformPoint (Vector3 p) { return position + rotation * Vector3.Scale (lossyScale, p); }
 
 		public Vector3 InverseTransformPoint (Vector3 p)
