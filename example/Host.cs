@@ -101,6 +101,13 @@ public static class Host
 		Frames (1);
 	}
 
+	/// <summary>The app leaves or comes back to the foreground.</summary>
+	public static void Pause (bool pause)
+	{
+		Engine.Broadcast ("OnApplicationPause", pause);
+		Frames (1);
+	}
+
 	/// <summary>Every visible text of the scene, by object name.</summary>
 	public static Dictionary<string, string> Texts ()
 	{
@@ -132,10 +139,12 @@ public static class Host
 			case "drag": Drag (w [1], Number (w [2])); break;
 			case "key": if (w [1] == "back") Back (); break;
 			case "fire": Button (w [1]); break;
+			case "pause": Pause (true); break;
+			case "resume": Pause (false); break;
 			case "wait": Wait (Number (w [1])); break;
 			case "show": Console.WriteLine (Show ()); break;
 			case "quit": return false;
-			default: Console.WriteLine ("commands: tap NAME, hold NAME SECONDS, drag NAME DX, key back, fire Fire1, wait SECONDS, show, quit"); break;
+			default: Console.WriteLine ("commands: tap NAME, hold NAME SECONDS, drag NAME DX, key back, fire Fire1, pause, resume, wait SECONDS, show, quit"); break;
 			}
 		} catch (ArgumentException e) {
 			Console.WriteLine (e.Message);

@@ -13,7 +13,7 @@ public static class InGameScene
 		GameObject rig = Kit.Obj ("CameraObject");
 		rig.With<Animation> ();
 		Camera cam = Kit.MainCamera (0, 0, -18);
-		cam.orthographicSize = 6;
+		cam.orthographicSize = 12;
 		cam.transform.parent = rig.transform;
 		cam.GetComponent<Animation> ().clips.AddRange (new[] { Kit.Move ("CameaFaidDown", 0, 0, -18), Kit.Move ("CameaFaidUp", 0, 0, -18),
 			Kit.Move ("CameaNextUp", 0, 12.5f, -18), Kit.Move ("CameaNextDown", 0, -10, -18) });
@@ -35,12 +35,12 @@ public static class InGameScene
 		m.FaidInOutClass.manager = m;
 
 		texts.UI_Stage = m.UI_Stage = Kit.Label ("UI_Stage", 0, 4.5f, -5, ui);
-		texts.UI_BestStage = Kit.Label ("UI_BestStage", 5, -0.6f, -5, ui);
+		texts.UI_BestStage = Kit.Label ("UI_BestStage", 2.5f, -0.6f, -5, ui);
 		texts.BestStage = Kit.Label ("BestStage", 1.7f, 4.4f, -5, ui);
 		m.BestStageUi = Kit.Label ("BestStageCount", 2.7f, 4.4f, -5, ui);
-		m.JumpCountText = Kit.Label ("JumpCountText", 7, -4.2f, -5, ui);
+		m.JumpCountText = Kit.Label ("JumpCountText", -4, -10, -5, ui);
 		m.JumpTextEff = texts.JumpEff = Kit.Label ("JumpTextEff", 0, 0, -5, ui);
-		m.ButtonReCamera = Kit.Button ("Button_ReCamera", -7.5f, 2, -5, ui);
+		m.ButtonReCamera = Kit.Button ("Button_ReCamera", -5.5f, 10.5f, -5, ui, 1.5f);
 
 		// The launch path.
 		m.WayAllObject = Kit.Obj ("WayAllObject");
@@ -99,6 +99,7 @@ public static class InGameScene
 		weather.StarObject.transform.GetChild (0).gameObject.With<ParticleSystem> ();
 
 		rig.With<CameraSystem> ();
+		Kit.Obj ("DebugCapture").With<screenshot> ();
 		Kit.Obj ("PauseSetting").With<PauseSetting> ();
 		Kit.Obj ("Options").With<SoundOption> ().SoundX = Kit.Image ("SoundX", -1, 0, -6, m.StopSystemClass.transform);
 		Engine.Find ("Options").With<PigDogOption> ().PigDogX = Kit.Image ("PigDogX", 1, 0, -6, m.StopSystemClass.transform);
@@ -152,8 +153,8 @@ public static class InGameScene
 		lockUi.manager = m;
 		lockUi.Button_Group = Kit.Obj ("Button_Group", 0, 0, 0, ui);
 		lockUi.Button_Group.With<Animation> ();
-		lockUi.Button_ReStart = Kit.Button ("Button_ReStart", 6.5f, 4.2f, -5, lockUi.Button_Group.transform, 0.8f);
-		lockUi.Button_Stop = Kit.Button ("Button_Stop", 7.6f, 4.2f, -5, lockUi.Button_Group.transform, 0.8f);
+		lockUi.Button_ReStart = Kit.Button ("Button_ReStart", 3.5f, 10.5f, -5, lockUi.Button_Group.transform, 1.5f);
+		lockUi.Button_Stop = Kit.Button ("Button_Stop", 5.5f, 10.5f, -5, lockUi.Button_Group.transform, 1.5f);
 		lockUi.Button_ReStart.GetComponent<Collider> ().enabled = lockUi.Button_Stop.GetComponent<Collider> ().enabled = false;
 		lockUi.Finger = new[] { Kit.Button ("Finger", 0, -2, -5, ui, 0.01f) };
 		lockUi.Finger [0].GetComponent<Animation> ().clip = new AnimationClip ("FingerHint");
@@ -175,7 +176,7 @@ public static class InGameScene
 		stop.FlyCountIcon = Kit.Image ("FlyCountIcon", 1, 2, -6, t);
 		string[] buttons = { "Button_Play", "Button_Home", "Button_Shop", "Button_ReSet", "Button_ReSetOk",
 			"Button_Sound", "Button_PigDog", "Button_Share", "Button_Noads", "Button_Trophy", "Button_Ranking" };
-		for (int i = 0; i < buttons.Length; i++) Kit.Button (buttons [i], -6 + (i % 6) * 2.4f, i < 6 ? 0 : -2, -6, t, 0.9f);
+		for (int i = 0; i < buttons.Length; i++) Kit.Button (buttons [i], -4.5f + (i % 4) * 3, 1 - (i / 4) * 2.5f, -6, t, 1.5f);
 		stop.Button_ReSet = Engine.Find ("Button_ReSet");
 		stop.Button_ReSetOk = Engine.Find ("Button_ReSetOk");
 		foreach (GameObject o in new[] { stop.BestClearTime, stop.PlayTime, stop.BoomCountText, stop.FlyCountText, stop.BoomCountIcon, stop.FlyCountIcon, stop.Button_ReSet, stop.Button_ReSetOk }) {
@@ -201,8 +202,8 @@ public static class InGameScene
 	{
 		BoomSystem boom = Kit.Obj ("BoomSystem").With<BoomSystem> ();
 		m.BoomSystemClass = boom;
-		GameObject boomButton = Kit.Button ("Button_ItemBoom", 5, -4.2f, -5, ui, 0.9f);
-		boom.BoonCountText = Kit.Label ("BoomCountUi", 0.5f, 0, -0.1f, boomButton.transform);
+		GameObject boomButton = Kit.Button ("Button_ItemBoom", 4.5f, -10, -5, ui, 1.5f);
+		boom.BoonCountText = Kit.Label ("BoomCountUi", 5.45f, -11, -5, ui);
 		boom.Ui_X = Kit.Image ("BoomX", 0, 0, -0.1f, boomButton.transform);
 		boom.BoomEffObject = Kit.Obj ("BoomEffObject");
 		boom.BoomEff_Object = Effect ("BoomEff_Object", boom.BoomEffObject.transform);
@@ -214,8 +215,8 @@ public static class InGameScene
 
 		FlyItemSystem fly = Kit.Obj ("FlyItemSystem").With<FlyItemSystem> ();
 		m.FlyItemSystemClass = fly;
-		GameObject flyButton = Kit.Button ("Button_ItemFly", 3, -4.2f, -5, ui, 0.9f);
-		fly.ItemFlyCountText = Kit.Label ("FlyCountUi", 0.5f, 0, -0.1f, flyButton.transform);
+		GameObject flyButton = Kit.Button ("Button_ItemFly", 2.5f, -10, -5, ui, 1.5f);
+		fly.ItemFlyCountText = Kit.Label ("FlyCountUi", 2.5f, -11, -5, ui);
 		fly.Ui_X = Kit.Image ("FlyX", 0, 0, -0.1f, flyButton.transform);
 		fly.MaxStage = Kit.Image ("FlyMaxStage", 0, 0.5f, -0.1f, flyButton.transform);
 		fly.ItemFlyGameObject = Kit.Obj ("ItemFlyGameObject", 0, 0, -5, ui);
@@ -232,14 +233,14 @@ public static class InGameScene
 		PigDogSystem dog = Kit.Obj ("PigDogSystem").With<PigDogSystem> ();
 		dog.manager = m;
 		dog.PigDogCsv = Host.Data ("PigDog.csv");
-		dog.PigDogMain = Kit.Obj ("PigDogMain", -5.5f, 3.5f, -5);
+		dog.PigDogMain = Kit.Obj ("PigDogMain", -2.5f, 3.5f, -5);
 		dog.PigDogObject = Kit.Obj ("PigDogObject", 0, 0, 0, dog.PigDogMain.transform);
 		dog.PigDogObject.With<Animation> ();
 		dog.PigDog = Kit.Obj ("PigDog", 0, 0, 0, dog.PigDogObject.transform);
 		dog.PigDog.With<Animation> ();
 		dog.PigDogImage = Enumerable.Range (0, 4).Select (i => Kit.Image ("PigDogImage" + i, 0, 0, 0, dog.PigDog.transform)).ToArray ();
 		foreach (GameObject image in dog.PigDogImage) image.GetComponent<Renderer> ().enabled = false;
-		dog.PigDogTextBox = Kit.Obj ("PigDogTextBox", 3, 0, 0, dog.PigDogMain.transform);
+		dog.PigDogTextBox = Kit.Obj ("PigDogTextBox", 2, -1, 0, dog.PigDogMain.transform);
 		dog.PigDogTextBox.With<Animation> ();
 		dog.PigDogText = texts.PigDogText = Kit.Label ("PigDogText", 0, 0, -0.1f, dog.PigDogTextBox.transform);
 		dog.PigDogEye_Number = Kit.Mat ("EyeNumber");
@@ -262,7 +263,7 @@ public static class InGameScene
 			e.PlayCheck = false;
 			return o;
 		}).ToArray ();
-		tutorial.FingerObject = new[] { Kit.Button ("FlyHintFinger", -4.4f, 4.3f, -5, m.CameraObject.transform, 0.01f) };
+		tutorial.FingerObject = new[] { Kit.Button ("FlyHintFinger", -1.4f, 4.3f, -5, m.CameraObject.transform, 0.01f) };
 		tutorial.FingerObject [0].GetComponent<Animation> ().clip = new AnimationClip ("FlyHint");
 		return tutorial;
 	}
@@ -309,11 +310,125 @@ public static class InGameScene
 		level.BackImageList = new[] { Kit.Prefab (Kit.Image ("BackImage", 0, 0, 20)) };
 		level.GoalList = new[] { Goal () };
 		level.PipeList = new[] { "Pipe_Lv0", "Pipe_Lv1", "Pipe_Lv2", "Pipe_Lv3", "Pipe_Home" }.Select (Pipe).ToArray ();
-		level.GimmickList = new GameObject[0];
+		level.GimmickList = Gimmicks ();
 
 		level.Number_LevelDesignCsv = Stages ("Normal", 50);
 		level.Hard_LevelDesignCsv = Stages ("Hard", 50);
 		level.Halloween_LevelDesignCsv = Stages ("Halloween", 20);
+	}
+
+	/// <summary>GimmickList: the stage files name each copy, and the scripts read that name.</summary>
+	static GameObject[] Gimmicks ()
+	{
+		GameObject fan = Gimmick ("Gimmick_Fan", false);
+		Gimmick_Fan fanScript = fan.With<Gimmick_Fan> ();
+		fanScript.FanEff = Effect ("FanEff", fan.transform).gameObject;
+		fanScript.FanPlan = Kit.Image ("FanPlan", 0, 0, 0, fan.transform);
+		fanScript.FanTrigger = Trigger ("FanTrigger", fan);
+		fanScript.FanTrigger.With<Gimmick_FanTrigger> ().Gimmick_FanClass = fanScript;
+
+		GameObject bird = Gimmick ("Gimmick_Bird", false);
+		Gimmick_Bird birdScript = bird.With<Gimmick_Bird> ();
+		birdScript.Plan = Part ("BirdPlan", bird, false);
+		birdScript.FanEff = Effect ("BirdEff", bird.transform).gameObject;
+		birdScript.FanTrigger = Trigger ("BirdTrigger", bird);
+		birdScript.FanTrigger.With<Gimmick_BirdTrigger> ().Gimmick_FanClass = birdScript;
+
+		GameObject animal = Gimmick ("Gimmick_Animal", false);
+		Animals (animal.With<Gimmick_Animal> (), animal);
+		GameObject animal2 = Gimmick ("Gimmick_Animal2", false);
+		Gimmick_Animal2 animal2Script = animal2.With<Gimmick_Animal2> ();
+		animal2Script.Bird = Part ("Bird", animal2, true);
+		animal2Script.Dog = Part ("Dog", animal2, true);
+		animal2Script.Cat = Part ("Cat", animal2, true);
+		animal2Script.Fish = Part ("Fish", animal2, true);
+		animal2Script.Box = Kit.Image ("Box", 0, -1, 0, animal2.transform);
+		animal2Script.Box.With<BoxCollider> ();
+
+		GameObject bat = Gimmick ("Gimmick_Bat", true);
+		bat.GetComponent<BoxCollider> ().isTrigger = true;
+		bat.With<Rigidbody> ().useGravity = false;
+		Gimmick_Bat batScript = bat.With<Gimmick_Bat> ();
+		batScript.Bat = Part ("Bat", bat, false);
+		batScript.BatList = Mats ("Bat", 2);
+
+		GameObject cat = Gimmick ("Gimmick_Cat", false);
+		cat.With<Gimmick_Cat> ().Plan = Part ("CatPlan", cat, true);
+		cat.GetComponent<Gimmick_Cat> ().Plan.GetComponent<Rigidbody> ().useGravity = false;
+		GameObject dog = Gimmick ("Gimmick_Dog", true);
+		dog.With<Rigidbody> ();
+		Gimmick_Dog_1 dogScript = dog.With<Gimmick_Dog_1> ();
+		dogScript.Plan = Part ("DogPlan", dog, false);
+		dogScript.Object = dog;
+		GameObject fish = Gimmick ("Gimmick_Fish_1", false);
+		fish.With<Gimmick_Fish_1> ().FishObject = Part ("FishObject", fish, false);
+
+		GameObject pumpkin = Gimmick ("Gimmick_Pumpkin", true);
+		Gimmick_Pumpkin pumpkinScript = pumpkin.With<Gimmick_Pumpkin> ();
+		pumpkinScript.Object = new[] { pumpkin, Kit.Image ("PumpkinTop", 0, 0.5f, 0, pumpkin.transform) };
+		pumpkinScript.Eff = Effect ("PumpkinEff", pumpkin.transform).gameObject;
+		GameObject rubber = Gimmick ("Gimmick_RubberBox", true);
+		rubber.tag = "RubberBox";
+		rubber.With<Gimmick_RubberBox> ().Plan = Part ("RubberPlan", rubber, false);
+		GameObject trigger = Gimmick ("Gimmick_Trigger", true);
+		trigger.GetComponent<BoxCollider> ().isTrigger = true;
+		trigger.With<Gimmick_Trigger> ().Object = new[] { Part ("Hidden", trigger, false) };
+		GameObject time = Gimmick ("TimelTrigger", true);
+		time.GetComponent<BoxCollider> ().isTrigger = true;
+		time.With<TimelTrigger> ();
+		Gimmick ("Gimmick_GoalCut", false).With<Gimmick_GoalCut> ();
+		Gimmick ("Gimmick_JumpCut", false).With<Gimmick_JumpCut> ();
+		GameObject cameraEvent = Gimmick ("CameraEventTrigger", true);
+		cameraEvent.GetComponent<BoxCollider> ().isTrigger = true;
+		cameraEvent.With<CameraEventTrigger> ();
+
+		GameObject mover = Gimmick ("MoveSystem", true);
+		mover.With<Rigidbody> ().useGravity = false;
+		mover.With<MoveSystem> ();
+		GameObject turn = Gimmick ("Turnbox", true);
+		turn.With<Rigidbody> ().useGravity = false;
+		turn.GetComponent<Rigidbody> ().constraints = RigidbodyConstraints.FreezePosition;
+		turn.With<Turnbox> ();
+		Gimmick ("WayMove", false).With<WayMove> ();
+
+		return new[] { "Gimmick_Fan", "Gimmick_Bird", "Gimmick_Animal", "Gimmick_Animal2", "Gimmick_Bat", "Gimmick_Cat", "Gimmick_Dog",
+			"Gimmick_Fish_1", "Gimmick_Pumpkin", "Gimmick_RubberBox", "Gimmick_Trigger", "TimelTrigger", "Gimmick_GoalCut",
+			"Gimmick_JumpCut", "CameraEventTrigger", "MoveSystem", "Turnbox", "WayMove" }.Select (name => prefabs [name]).ToArray ();
+	}
+
+	static readonly System.Collections.Generic.Dictionary<string, GameObject> prefabs = new System.Collections.Generic.Dictionary<string, GameObject> ();
+
+	static GameObject Gimmick (string name, bool collider)
+	{
+		GameObject o = Kit.Prefab (Kit.Image (name));
+		if (collider) o.With<BoxCollider> ();
+		prefabs [name] = o;
+		return o;
+	}
+
+	static GameObject Part (string name, GameObject parent, bool body)
+	{
+		GameObject o = Kit.Image (name, 0, 0, -0.1f, parent.transform);
+		o.With<Animation> ().clip = new AnimationClip (name + "_Play");
+		if (body) o.With<Rigidbody> ();
+		return o;
+	}
+
+	static GameObject Trigger (string name, GameObject parent)
+	{
+		GameObject o = Kit.Obj (name, 1.5f, 0, 0, parent.transform);
+		o.transform.localScale = new Vector3 (3, 1, 1);
+		o.With<BoxCollider> ().isTrigger = true;
+		return o;
+	}
+
+	static void Animals (Gimmick_Animal script, GameObject animal)
+	{
+		script.Bird = Part ("Bird", animal, true);
+		script.Dog = Part ("Dog", animal, true);
+		script.Cat = Part ("Cat", animal, true);
+		script.Fish = Part ("Fish", animal, true);
+		script.Box = Kit.Image ("Box", 0, -1, 0, animal.transform);
 	}
 
 	static TextAsset[] Stages (string mode, int count)
