@@ -153,9 +153,9 @@ public class MainPageTests
 	{
 		string banner = Path.Combine (Path.GetTempPath (), "test-banner.png");
 		File.WriteAllBytes (banner, new Texture2D (120, 40).EncodeToPNG ());
+		Play.ToMainPage ();
 		Environment.SetEnvironmentVariable ("CROSSMARKETING_URL", new Uri (banner).AbsoluteUri);
 		try {
-			Play.ToMainPage ();
 			Play.Restart ();
 			Play.Restart ();
 			Assert.False (OnScreen ("CrossMarketing"));

@@ -12,6 +12,7 @@ public static class Play
 	{
 		System.Environment.SetEnvironmentVariable ("PLAYERPREFS_FILE", Path.Combine (Path.GetTempPath (), "tests-playerprefs.tsv"));
 		PlayerPrefs.DeleteAll ();
+		System.Environment.SetEnvironmentVariable ("CROSSMARKETING_URL", "file:///nonexistent/banner.png");
 		Application.systemLanguage = language;
 		Random.InitState (seed);
 		Screen.width = 1920;
@@ -50,6 +51,7 @@ public static class Play
 	{
 		for (int i = 0; i < 300 && GameManager.Instance.GameOver != 1; i++) Host.Frames (1);
 		Assert.Equal (1, GameManager.Instance.GameOver);
+		Host.Frames (1);
 		return GameManager.Instance;
 	}
 

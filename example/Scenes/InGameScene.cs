@@ -289,7 +289,7 @@ public static class InGameScene
 	/// without a file of its own reuses the last one before it.</summary>
 	static void Prefabs (LevelDesignSystem level)
 	{
-		GameObject player = Kit.Prefab (Kit.Obj ("PlayObject"));
+		GameObject player = Kit.Prefab (Kit.Image ("PlayObject"));
 		player.tag = "ball";
 		player.With<BoxCollider> ();
 		player.With<Rigidbody> ().useGravity = false;
