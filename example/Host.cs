@@ -17,6 +17,7 @@ public static class Host
 		Engine.Scenes ["1.LogoPage"] = LogoScene.Build;
 		Engine.Scenes ["2.MainPage"] = MainScene.Build;
 		Engine.Scenes ["InGame"] = InGameScene.Build;
+		Engine.Scenes ["3.ShopPage"] = ShopScene.Build;
 		Engine.LoadScene ("1.LogoPage");
 	}
 
@@ -42,16 +43,25 @@ public static class Host
 		return Scene == scene;
 	}
 
-	/// <summary>Where the named object shows on screen; the tap lands there.</summary>
+	/// <summary>Where the named object shows on screen; the tap lands there. "Parent/Name" picks the
+	/// one among objects of the same name whose parent is named Parent.</summary>
 	static Vector3 Aim (string name)
 	{
-		GameObject target = Engine.Objects.Where (o => o.name == name)
+		string[] path = name.Split ('/');
+		GameObject target = Engine.Objects.Where (o => o.name == path [path.Length - 1]
+			&& (path.Length == 1 || o.transform.parent != null && o.transform.parent.name == path [0]))
 			.OrderByDescending (o => o.GetComponent<Collider> () != null && o.GetComponent<Collider> ().enabled).FirstOrDefault ();
 		if (target == null) throw new ArgumentException ("Nothing named " + name + " in " + Scene);
 		return Camera.main.WorldToScreenPoint (target.transform.position);
 	}
 
-	public static void Tap (string name) { Hold (name, 0); }
+	/// <summary>Presses and releases over the named object, then runs one more frame for what
+	/// answers the tap later (a store, a video).</summary>
+	public static void Tap (string name)
+	{
+		Hold (name, 0);
+		Frames (1);
+	}
 
 	/// <summary>Presses over the named object, keeps it held for the seconds, then releases.</summary>
 	public static void Hold (string name, float seconds)

@@ -55,6 +55,21 @@ public static class Play
 		return GameManager.Instance;
 	}
 
+	/// <summary>From the start into the shop, the mascot's greeting begun.</summary>
+	public static ShopPage ToShop ()
+	{
+		ToMainPage ();
+		return EnterShop ();
+	}
+
+	public static ShopPage EnterShop ()
+	{
+		Host.Tap ("Button_Shop");
+		Assert.True (Host.WaitFor ("3.ShopPage"));
+		Host.Wait (1.5f);
+		return ShopPage.ShopPageClass;
+	}
+
 	/// <summary>Restarts the game on the save the last run left.</summary>
 	public static void Restart ()
 	{

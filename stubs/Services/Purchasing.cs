@@ -1,6 +1,6 @@
 // Stand-in for the in-app purchase service (UnityEngine.Purchasing). No store is reached:
 // Initialize hands the listener a controller with the products the builder holds, and every
-// purchase is answered unpaid (OnPurchaseFailed). Only a test's own call to
+// purchase is answered unpaid (OnPurchaseFailed) on the next frame. Only a test's own call to
 // StandInStore.PayNextPurchase makes the next answer paid (ProcessPurchase with that product).
 // Apple restore answers that there is nothing to restore.
 using System;
@@ -128,11 +128,14 @@ namespace UnityEngine.Purchasing
 		{
 			StandInStore.Requested.Add (product.definition.id);
 			Debug.Log ("Store purchase requested: " + product.definition.id);
-			if (StandInStore.TakePaid ()) {
-				listener.ProcessPurchase (new PurchaseEventArgs { purchasedProduct = product });
-			} else {
-				listener.OnPurchaseFailed (product, PurchaseFailureReason.PaymentDeclined);
-			}
+			bool paid = StandInStore.TakePaid ();
+			Engine.Later (() => {
+				if (paid) {
+					listener.ProcessPurchase (new PurchaseEventArgs { purchasedProduct = product });
+				} else {
+					listener.OnPurchaseFailed (product, PurchaseFailureReason.PaymentDeclined);
+				}
+			});
 		}
 
 		public T GetExtension<T> () where T : IStoreExtension { return (T)(object)this; }
