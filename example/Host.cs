@@ -18,6 +18,7 @@ public static class Host
 		Engine.Scenes ["2.MainPage"] = MainScene.Build;
 		Engine.Scenes ["InGame"] = InGameScene.Build;
 		Engine.Scenes ["3.ShopPage"] = ShopScene.Build;
+		Engine.Scenes ["EndingPage"] = EndingScene.Build;
 		Engine.LoadScene ("1.LogoPage");
 	}
 

@@ -286,7 +286,7 @@ public static class InGameScene
 	}
 
 	/// <summary>The prefabs the stage files place, and the stage files of each mode: a stage
-	/// without a file of its own reuses the last one before it.</summary>
+	/// without a file of its own reuses the mode's first.</summary>
 	static void Prefabs (LevelDesignSystem level)
 	{
 		GameObject player = Kit.Prefab (Kit.Image ("PlayObject"));
@@ -436,7 +436,7 @@ public static class InGameScene
 		TextAsset[] stages = new TextAsset[count];
 		for (int i = 0; i < count; i++) {
 			bool own = File.Exists (Path.Combine (System.AppContext.BaseDirectory, "data", "Stages", mode + "_" + (i + 1) + ".csv"));
-			stages [i] = own ? Host.Data (Path.Combine ("Stages", mode + "_" + (i + 1) + ".csv")) : stages [i - 1];
+			stages [i] = own ? Host.Data (Path.Combine ("Stages", mode + "_" + (i + 1) + ".csv")) : stages [0];
 		}
 		return stages;
 	}

@@ -1,0 +1,64 @@
+using System.IO;
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+public class EndingTests
+{
+	/// <summary>A normal run on its last stage with the given stats, shot into the goal.</summary>
+	static void FinishNormalRun (int booms)
+	{
+		Play.ToMainPage ();
+		PlayerPrefs.SetFloat ("NormalModePlayTime", 3725);
+		PlayerPrefs.SetInt ("NormalModePipeIn", 12);
+		PlayerPrefs.SetInt ("NormalModeHomeIn", 3);
+		PlayerPrefs.SetInt ("NormalModeBoom", booms);
+		Play.Enter (50);
+		Host.Hold ("InGameBack", 1.2f);
+		Assert.True (Host.WaitFor ("EndingPage", 6));
+	}
+
+	[Fact]
+	public void AGoalPastTheLastStageSavesTheClearAndLoadsTheEnding ()
+	{
+		FinishNormalRun (2);
+		Assert.Equal (0, PlayerPrefs.GetInt ("EnddingType"));
+		Assert.Equal (1, PlayerPrefs.GetInt ("NormalGameClear"));
+		Assert.Equal (1, PlayerPrefs.GetInt ("NormalModeStage"));
+	}
+
+	[Fact]
+	public void EndingSavesTheRunShowsItUnlocksRewardsPostsTheTimeSharesAndGoesHome ()
+	{
+		Social.Reported.Clear ();
+		NativeShare.Shared.Clear ();
+		FinishNormalRun (0);
+		Host.Frames (1);
+		float time = PlayerPrefs.GetFloat ("Save_NormalModePlayTime");
+		Assert.InRange (time, 3725, 3735);
+		Assert.Equal (12, PlayerPrefs.GetInt ("Save_NormalModePipeIn"));
+		Assert.Equal (0f, PlayerPrefs.GetFloat ("NormalModePlayTime"));
+		Assert.Equal (1, PlayerPrefs.GetInt ("MaxNormalModeStage"));
+		Assert.Equal (1, PlayerPrefs.GetInt ("WayGet13"));
+		Assert.Equal (1, PlayerPrefs.GetInt ("CostumeGet13"));
+		Assert.Equal (new[] { "achievement achievement_normal_clear_no_item 100", "score leaderboard_normal " + (int)time }, Social.Reported);
+		Assert.Contains (Engine.Objects, o => o.name == "Ending_Normal");
+
+		Assert.False (Host.Texts ().ContainsKey ("PlayTime"));
+		Host.Hold ("EndingBack", 1);
+		Assert.Equal (1f, Time.timeScale);
+		Host.Wait (1);
+		Assert.Matches ("^01 : 02 : 0[5-9]$", Host.Texts () ["PlayTime"]);
+		Assert.Equal ("12", Host.Texts () ["PipeIn"]);
+		Assert.Equal ("THE END\nThank you for playing!", Host.Texts () ["EndingTitle"]);
+		Assert.Contains ("ItemClear", Engine.Find ("ItemBoomClear").GetComponent<Animation> ().Played);
+
+		Host.Tap ("Button_Share");
+		string file = Path.Combine (Application.temporaryCachePath, "shared img.png");
+		byte[] png = File.ReadAllBytes (file);
+		Assert.Equal (new byte[] { 137, 80, 78, 71 }, png.Take (4));
+		Assert.Equal (file + " | #GarbageDay", Assert.Single (NativeShare.Shared));
+		Host.Tap ("Button_Home");
+		Assert.True (Host.WaitFor ("2.MainPage", 6));
+	}
+}
