@@ -31,6 +31,7 @@ public class EndingTests
 	public void EndingSavesTheRunShowsItUnlocksRewardsPostsTheTimeSharesAndGoesHome ()
 	{
 		Social.Reported.Clear ();
+		UnityEngine.Analytics.Analytics.Sent.Clear ();
 		NativeShare.Shared.Clear ();
 		FinishNormalRun (0);
 		Host.Frames (1);
@@ -43,6 +44,9 @@ public class EndingTests
 		Assert.Equal (1, PlayerPrefs.GetInt ("CostumeGet13"));
 		Assert.Equal (new[] { "achievement achievement_normal_clear_no_item 100", "score leaderboard_normal " + (int)time }, Social.Reported);
 		Assert.Contains (Engine.Objects, o => o.name == "Ending_Normal");
+		var sent = UnityEngine.Analytics.Analytics.Sent;
+		Assert.Equal (1, sent.Single (e => e.Key == "EnddingCheck").Value ["Normal"]);
+		Assert.Equal (3, sent.First (e => e.Key == "EnddingCheck_Normal" && e.Value.ContainsKey ("Endding_PlayTime")).Value ["Endding_PlayTime"]);
 
 		Assert.False (Host.Texts ().ContainsKey ("PlayTime"));
 		Host.Hold ("EndingBack", 1);

@@ -111,7 +111,9 @@ public class ShopTests
 		ShopPage shop = Play.ToShop ();
 		Host.Tap ("GuideButton_Way");
 		Host.Wait (1);
+		Analytics.Sent.Clear ();
 		Host.Tap ("Way2/2");
+		Assert.Equal (2, Analytics.Sent.Single (e => e.Key == "ItemCheck_Way").Value ["Way_1~10"]);
 		Assert.Equal (2, PlayerPrefs.GetInt ("WayId"));
 		Assert.Equal (1, PlayerPrefs.GetInt ("CoinSetting"));
 		Assert.Equal (1, PlayerPrefs.GetInt ("WayGet0"));
@@ -163,6 +165,7 @@ public class ShopTests
 		Host.Tap ("Coins/2");
 		Assert.Equal ("9.97", Host.Texts () ["CoinText"]);
 		Assert.Equal (1, PlayerPrefs.GetInt ("CoinBuy_2"));
+		Assert.Equal (1, Analytics.Sent.Single (e => e.Key == "CoinBuyCheck").Value ["CoinBuy"]);
 	}
 
 	[Fact]

@@ -159,6 +159,8 @@ namespace UnityEngine
 
 		public Transform GetChild (int index) { return children [index]; }
 
+		public Transform Find (string name) { return children.Find (c => c.name == name); }
+
 		public Vector3 TransformPoint (Vector3 p) { return position + rotation * Vector3.Scale (lossyScale, p); }
 
 		public Vector3 InverseTransformPoint (Vector3 p)
