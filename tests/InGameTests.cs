@@ -129,6 +129,9 @@ public class InGameTests
 		Assert.Equal (0, m.GameOver);
 		Assert.Equal ("01 : 02 : 05", Host.Texts () ["BestClearTime"]);
 		Assert.Equal ("3", Host.Texts () ["BoomCountText"]);
+		NativeShare.Shared.Clear ();
+		Host.Tap ("Button_Share");
+		Assert.Single (NativeShare.Shared);
 		Host.Tap ("Button_Play");
 		Assert.Equal (1, m.GameOver);
 		Assert.False (Host.Texts ().ContainsKey ("BestClearTime"));

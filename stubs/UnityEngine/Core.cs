@@ -64,7 +64,7 @@ namespace UnityEngine
 
 	public enum NetworkReachability { NotReachable, ReachableViaCarrierDataNetwork, ReachableViaLocalAreaNetwork }
 
-	public enum SystemLanguage { English, Korean, Unknown }
+	public enum SystemLanguage { English, Korean }
 
 	public static class Application
 	{

@@ -17,7 +17,6 @@ namespace UnityEngine
 	{
 		public float x, y, z;
 		public Vector3 (float x, float y, float z) { this.x = x; this.y = y; this.z = z; }
-		public Vector3 (float x, float y) { this.x = x; this.y = y; z = 0; }
 
 		public static Vector3 zero { get { return new Vector3 (0, 0, 0); } }
 		public static Vector3 one { get { return new Vector3 (1, 1, 1); } }
@@ -47,8 +46,6 @@ namespace UnityEngine
 	{
 		public float x, y, z, w;
 		public Quaternion (float x, float y, float z, float w) { this.x = x; this.y = y; this.z = z; this.w = w; }
-
-		public static Quaternion identity { get { return new Quaternion (0, 0, 0, 1); } }
 
 		static Quaternion Axis (float degrees, float ax, float ay, float az)
 		{
@@ -109,7 +106,6 @@ namespace UnityEngine
 		public static Color white { get { return new Color (1, 1, 1, 1); } }
 		public static Color red { get { return new Color (1, 0, 0, 1); } }
 		public static Color yellow { get { return new Color (1, 0.92f, 0.016f, 1); } }
-		public static Color black { get { return new Color (0, 0, 0, 1); } }
 		public override string ToString () { return "RGBA(" + r.ToString ("F3") + ", " + g.ToString ("F3") + ", " + b.ToString ("F3") + ", " + a.ToString ("F3") + ")"; }
 	}
 
@@ -122,9 +118,7 @@ namespace UnityEngine
 	public static class Mathf
 	{
 		public const float Rad2Deg = 57.29578f;
-		public const float Deg2Rad = 0.01745329f;
 		public static float Atan2 (float y, float x) { return (float)Math.Atan2 (y, x); }
-		public static float Abs (float f) { return Math.Abs (f); }
 		public static float Clamp01 (float f) { return f < 0 ? 0 : f > 1 ? 1 : f; }
 		public static float Lerp (float a, float b, float t) { return a + (b - a) * Clamp01 (t); }
 		public static int RoundToInt (float f) { return (int)Math.Round (f, MidpointRounding.ToEven); }

@@ -173,6 +173,5 @@ namespace UnityEngine
 		public Vector3 TransformDirection (Vector3 d) { return rotation * d; }
 
 		public void Rotate (float x, float y, float z) { localRotation = localRotation * Quaternion.Euler (x, y, z); }
-		public void Rotate (Vector3 e) { Rotate (e.x, e.y, e.z); }
 	}
 }
