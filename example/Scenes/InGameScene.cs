@@ -38,9 +38,9 @@ public static class InGameScene
 		texts.UI_BestStage = Kit.Label ("UI_BestStage", 2.5f, -0.6f, -5, ui);
 		texts.BestStage = Kit.Label ("BestStage", 1.7f, 4.4f, -5, ui);
 		m.BestStageUi = Kit.Label ("BestStageCount", 2.7f, 4.4f, -5, ui);
-		m.JumpCountText = Kit.Label ("JumpCountText", -4, -10, -5, ui);
+		m.JumpCountText = Kit.Label ("JumpCountText", -8.93f, -15.35f, -5, Kit.Obj ("UI_Jump_Group", 4.93f, 5.35f, 0, ui).transform);
 		m.JumpTextEff = texts.JumpEff = Kit.Label ("JumpTextEff", 0, 0, -5, ui);
-		m.ButtonReCamera = Kit.Button ("Button_ReCamera", -5.5f, 10.5f, -5, ui, 1.5f);
+		m.ButtonReCamera = Kit.Button ("Button_ReCamera", 1.1f, -1.72f, 0, Kit.Obj ("UI_ReCamera", -6.6f, 12.22f, -5, ui).transform, 1.5f);
 
 		// The launch path.
 		m.WayAllObject = Kit.Obj ("WayAllObject");
@@ -99,6 +99,15 @@ public static class InGameScene
 		weather.StarObject.transform.GetChild (0).gameObject.With<ParticleSystem> ();
 
 		rig.With<CameraSystem> ();
+		Resolution_InGame layout = Kit.Obj ("Resolution_InGame").With<Resolution_InGame> ();
+		layout.UI_Button = Engine.Find ("UI_Button");
+		layout.UI_Jump_Group = Engine.Find ("UI_Jump_Group");
+		layout.UI_Stage = m.UI_Stage;
+		layout.Button_ItemBoom = Engine.Find ("Button_ItemBoom");
+		layout.Button_ReCamera = m.ButtonReCamera;
+		layout.FaidInOutImage = m.FaidInOutClass.FaidInOutImage;
+		layout.CutImage = new[] { Kit.Image ("CutImage0"), Kit.Image ("CutImage1") };
+		layout.CutImage [0].GetComponent<Renderer> ().enabled = layout.CutImage [1].GetComponent<Renderer> ().enabled = false;
 		Kit.Obj ("DebugCapture").With<screenshot> ();
 		Kit.Obj ("PauseSetting").With<PauseSetting> ();
 		Kit.Obj ("Options").With<SoundOption> ().SoundX = Kit.Image ("SoundX", -1, 0, -6, m.StopSystemClass.transform);
@@ -151,7 +160,7 @@ public static class InGameScene
 	{
 		ShotLock lockUi = Kit.Obj ("ShotLock").With<ShotLock> ();
 		lockUi.manager = m;
-		lockUi.Button_Group = Kit.Obj ("Button_Group", 0, 0, 0, ui);
+		lockUi.Button_Group = Kit.Obj ("Button_Group", 0.5f, 0, 0, Kit.Obj ("UI_Button", 0, 0, 0, ui).transform);
 		lockUi.Button_Group.With<Animation> ();
 		lockUi.Button_ReStart = Kit.Button ("Button_ReStart", 3.5f, 10.5f, -5, lockUi.Button_Group.transform, 1.5f);
 		lockUi.Button_Stop = Kit.Button ("Button_Stop", 5.5f, 10.5f, -5, lockUi.Button_Group.transform, 1.5f);
@@ -202,7 +211,7 @@ public static class InGameScene
 	{
 		BoomSystem boom = Kit.Obj ("BoomSystem").With<BoomSystem> ();
 		m.BoomSystemClass = boom;
-		GameObject boomButton = Kit.Button ("Button_ItemBoom", 4.5f, -10, -5, ui, 1.5f);
+		GameObject boomButton = Kit.Button ("Button_ItemBoom", -10.56f, -1.43f, 0, Kit.Obj ("UI_Item", 15.06f, -8.57f, -5, ui).transform, 1.5f);
 		boom.BoonCountText = Kit.Label ("BoomCountUi", 5.45f, -11, -5, ui);
 		boom.Ui_X = Kit.Image ("BoomX", 0, 0, -0.1f, boomButton.transform);
 		boom.BoomEffObject = Kit.Obj ("BoomEffObject");
