@@ -51,7 +51,7 @@ public class AnalyticsSystem : MonoBehaviour
     //스테이지 및 난이도에 따른 도달 스테이지 체크
     public void StageCheck()
     {
-        // The mode comes from EnddingType rather than from the caller. A value other than 0 or 1
+        // The mode comes from ModeSetting, the mode of the current run. A value other than 0 or 1
         // leaves ModeText as it was, so the key read below is whatever mode was last chosen.
         ModeTypeCheeck();
         Debug.Log("StageCheck");
@@ -583,7 +583,7 @@ public class AnalyticsSystem : MonoBehaviour
     public void ModeTypeCheeck()
     {
         // Only 0 and 1 are mapped. Any other stored value keeps the previous ModeText.
-        switch (PlayerPrefs.GetInt("EnddingType"))
+        switch (PlayerPrefs.GetInt("ModeSetting"))
         {
             case 0:
                 ModeText = "Normal";

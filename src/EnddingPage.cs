@@ -67,10 +67,9 @@ public class EnddingPage : MonoBehaviour {
 		bool TimeCheck = true;
 		// Splits seconds into hours, minutes and seconds; e.g. 3725 gives one hour, then 125 gives
 		// two minutes, leaving 5, shown "01 : 02 : 05".
+		Endding_PlayTime = Mathf.RoundToInt(Endding_PlayTime);
 		while (TimeCheck) {
-			// Strict comparison leaves exactly 3600 to the minutes branch, which yields "60"
-			// minutes; likewise exactly 60 shows as "60" seconds.
-			if (Endding_PlayTime > 3600) {
+			if (Endding_PlayTime >= 3600) {
 				TimeCheck3600 ++;
 				Endding_PlayTime -= 3600;
 				
@@ -81,7 +80,7 @@ public class EnddingPage : MonoBehaviour {
 					TimeCheck3600Text = TimeCheck3600.ToString("N0");
 				}
 			}
-			else if(Endding_PlayTime > 60){
+			else if(Endding_PlayTime >= 60){
 				TimeCheck60 ++;
 				Endding_PlayTime -= 60;
 
@@ -98,7 +97,6 @@ public class EnddingPage : MonoBehaviour {
 				TimeCheck1 = Endding_PlayTime;
 
 				if(TimeCheck1 < 10){
-					// N0 rounds, so 9.6 seconds is tested as under 10 but printed as "010".
 					TimeCheck1Text = "0" + Endding_PlayTime.ToString("N0");	
 				}
 				else{

@@ -168,11 +168,10 @@ public class MainPage : MonoBehaviour {
 		TimeCheck60 = 0;
 		TimeCheck3600Text = "00";
 		TimeCheck60Text = "00";
+		Endding_PlayTime = Mathf.RoundToInt (Endding_PlayTime);
 
 		while (RecordCountOnOff) {
-			// Strict ">" means exactly 3600 counts as 60 minutes and exactly 60 as 60 seconds, not
-			// a carry to the next unit.
-			if (Endding_PlayTime > 3600) {
+			if (Endding_PlayTime >= 3600) {
 				TimeCheck3600 ++;
 				Endding_PlayTime -= 3600;
 
@@ -181,7 +180,7 @@ public class MainPage : MonoBehaviour {
 				} else {
 					TimeCheck3600Text = TimeCheck3600.ToString("N0");
 				}
-			} else if (Endding_PlayTime > 60) {
+			} else if (Endding_PlayTime >= 60) {
 				TimeCheck60 ++;
 				Endding_PlayTime -= 60;
 
@@ -191,7 +190,6 @@ public class MainPage : MonoBehaviour {
 					TimeCheck60Text = TimeCheck60.ToString("N0");
 				}
 			} else if (Endding_PlayTime <= 60) {
-				// Seconds keep their fraction; "N0" rounds on display, so 9.6 shows "010".
 				TimeCheck1 = Endding_PlayTime;
 				if (TimeCheck1 < 10) {
 					TimeCheck1Text = "0" + Endding_PlayTime.ToString("N0");

@@ -1078,7 +1078,7 @@ public class ShopPage : MonoBehaviour {
 		{
 		case 0:
 			JumpCount += 50; 
-			PlayerPrefs.SetFloat ("ItemJump", JumpCount); 
+			PlayerPrefs.SetFloat ("ItemJump", PlayerPrefs.GetFloat ("ItemJump") + 50); 
 			JumpItemCountText ();
 
 			BoomCount += 15; 
@@ -1100,7 +1100,7 @@ public class ShopPage : MonoBehaviour {
 			break;
 		case 1:
 			JumpCount += 100; 
-			PlayerPrefs.SetFloat ("ItemJump", JumpCount); 
+			PlayerPrefs.SetFloat ("ItemJump", PlayerPrefs.GetFloat ("ItemJump") + 100); 
 			JumpItemCountText ();
 
 			BoomCount += 30; 
@@ -1131,7 +1131,7 @@ public class ShopPage : MonoBehaviour {
 			break;
 		case 2:
 			JumpCount += 300; 
-			PlayerPrefs.SetFloat ("ItemJump", JumpCount); 
+			PlayerPrefs.SetFloat ("ItemJump", PlayerPrefs.GetFloat ("ItemJump") + 300); 
 			JumpItemCountText ();
 
 			BoomCount += 90; 
@@ -1196,7 +1196,7 @@ public class ShopPage : MonoBehaviour {
 		{
 		case 1:
 			JumpCount += 20; 
-			PlayerPrefs.SetFloat ("ItemJump", JumpCount); 
+			PlayerPrefs.SetFloat ("ItemJump", PlayerPrefs.GetFloat ("ItemJump") + 20); 
 			JumpItemCountText ();
 
 			ItemGetEvent ();
@@ -1208,7 +1208,7 @@ public class ShopPage : MonoBehaviour {
 				CoinCountText ();
 
 				JumpCount += 20; 
-				PlayerPrefs.SetFloat ("ItemJump", JumpCount); 
+				PlayerPrefs.SetFloat ("ItemJump", PlayerPrefs.GetFloat ("ItemJump") + 20); 
 				JumpItemCountText ();
 
 				ItemGetEvent ();
@@ -1225,7 +1225,7 @@ public class ShopPage : MonoBehaviour {
 				CoinCountText ();
 
 				JumpCount += 100; 
-				PlayerPrefs.SetFloat ("ItemJump", JumpCount); 
+				PlayerPrefs.SetFloat ("ItemJump", PlayerPrefs.GetFloat ("ItemJump") + 100); 
 				JumpItemCountText ();
 
 				ItemGetEvent ();
@@ -1242,7 +1242,7 @@ public class ShopPage : MonoBehaviour {
 				CoinCountText ();
 
 				JumpCount += 1000; 
-				PlayerPrefs.SetFloat ("ItemJump", JumpCount); 
+				PlayerPrefs.SetFloat ("ItemJump", PlayerPrefs.GetFloat ("ItemJump") + 1000); 
 				JumpItemCountText ();
 
 				ItemGetEvent ();

@@ -98,23 +98,20 @@ public class StopSystem : MonoBehaviour {
 		/// two digits; e.g. 3725 gives 01 : 02 : 05.
 		/// </summary>
 		public void RecordCount(float Endding_PlayTime){
+			Endding_PlayTime = Mathf.RoundToInt(Endding_PlayTime);
 			while(OnOff == true){
-						// The strict greater-than keeps exactly 3600 or 60 in the lower unit, so
-						// 60 seconds shows as 00 : 00 : 60.
-						if(Endding_PlayTime > 3600){
+						if(Endding_PlayTime >= 3600){
 						TimeCheck3600++;
 						Endding_PlayTime-=3600f;
 							if(TimeCheck3600 < 10) {TimeCheck3600Text = "0"+TimeCheck3600.ToString("N0");
 						}else {TimeCheck3600Text = TimeCheck3600.ToString("N0");}
-					}else if(Endding_PlayTime > 60){
+					}else if(Endding_PlayTime >= 60){
 						TimeCheck60++;
 						Endding_PlayTime-=60f;
 							if(TimeCheck60 < 10) {TimeCheck60Text = "0"+TimeCheck60.ToString("N0");
 						}else {TimeCheck60Text = TimeCheck60.ToString("N0");}
 					}else if(Endding_PlayTime <= 60){
 						TimeCheck1 = Endding_PlayTime;
-							// N0 rounds the remaining seconds, so 9.6 prints as 010 because the
-							// padding check runs on the unrounded value.
 							if(TimeCheck1 < 10) {TimeCheck1Text = "0"+TimeCheck1.ToString("N0");
 						}else {TimeCheck1Text = TimeCheck1.ToString("N0");}
 						OnOff=false;

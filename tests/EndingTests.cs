@@ -5,11 +5,12 @@ using Xunit;
 
 public class EndingTests
 {
-	/// <summary>A normal run on its last stage with the given stats, shot into the goal.</summary>
+	/// <summary>A normal run on its last stage with the given stats, shot into the goal; the run
+	/// takes 3.27 s, so the play time ends just short of 3660.</summary>
 	static void FinishNormalRun (int booms)
 	{
 		Play.ToMainPage ();
-		PlayerPrefs.SetFloat ("NormalModePlayTime", 3725);
+		PlayerPrefs.SetFloat ("NormalModePlayTime", 3656.5f);
 		PlayerPrefs.SetInt ("NormalModePipeIn", 12);
 		PlayerPrefs.SetInt ("NormalModeHomeIn", 3);
 		PlayerPrefs.SetInt ("NormalModeBoom", booms);
@@ -36,7 +37,7 @@ public class EndingTests
 		FinishNormalRun (0);
 		Host.Frames (1);
 		float time = PlayerPrefs.GetFloat ("Save_NormalModePlayTime");
-		Assert.InRange (time, 3725, 3735);
+		Assert.InRange (time, 3659.5f, 3660);
 		Assert.Equal (12, PlayerPrefs.GetInt ("Save_NormalModePipeIn"));
 		Assert.Equal (0f, PlayerPrefs.GetFloat ("NormalModePlayTime"));
 		Assert.Equal (1, PlayerPrefs.GetInt ("MaxNormalModeStage"));
@@ -52,7 +53,7 @@ public class EndingTests
 		Host.Hold ("EndingBack", 1);
 		Assert.Equal (1f, Time.timeScale);
 		Host.Wait (1);
-		Assert.Matches ("^01 : 02 : 0[5-9]$", Host.Texts () ["PlayTime"]);
+		Assert.Equal ("01 : 01 : 00", Host.Texts () ["PlayTime"]);
 		Assert.Equal ("12", Host.Texts () ["PipeIn"]);
 		Assert.Equal ("THE END\nThank you for playing!", Host.Texts () ["EndingTitle"]);
 		Assert.Contains ("ItemClear", Engine.Find ("ItemBoomClear").GetComponent<Animation> ().Played);

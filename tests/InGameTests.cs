@@ -122,12 +122,12 @@ public class InGameTests
 	public void PauseShowsTimesAndCountsAndItsButtonsResumeRestartResetAndLeave ()
 	{
 		Play.ToMainPage ();
-		PlayerPrefs.SetFloat ("Save_NormalModePlayTime", 3725);
+		PlayerPrefs.SetFloat ("Save_NormalModePlayTime", 3600);
 		PlayerPrefs.SetInt ("NormalModeBoom", 3);
 		GameManager m = Play.Enter (2);
 		Host.Tap ("Button_Stop");
 		Assert.Equal (0, m.GameOver);
-		Assert.Equal ("01 : 02 : 05", Host.Texts () ["BestClearTime"]);
+		Assert.Equal ("01 : 00 : 00", Host.Texts () ["BestClearTime"]);
 		Assert.Equal ("3", Host.Texts () ["BoomCountText"]);
 		NativeShare.Shared.Clear ();
 		Host.Tap ("Button_Share");

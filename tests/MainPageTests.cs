@@ -48,7 +48,7 @@ public class MainPageTests
 	{
 		Play.ToMainPage ();
 		PlayerPrefs.SetInt ("NormalGameClear", 1);
-		PlayerPrefs.SetFloat ("Save_NormalModePlayTime", 3725);
+		PlayerPrefs.SetFloat ("Save_NormalModePlayTime", 3719.6f);
 		PlayerPrefs.SetInt ("Save_NormalModePipeIn", 12);
 		PlayerPrefs.SetInt ("Save_NormalModeHomeIn", 3);
 		PlayerPrefs.SetInt ("Save_NormalModeBoom", 4);
@@ -57,7 +57,7 @@ public class MainPageTests
 		Assert.False (OnScreen ("RecordUi"));
 		Host.Tap ("0");
 		Assert.True (OnScreen ("RecordUi"));
-		Assert.Equal ("01 : 02 : 05", Host.Texts () ["PlayTime"]);
+		Assert.Equal ("01 : 02 : 00", Host.Texts () ["PlayTime"]);
 		Assert.Equal (new[] { "12", "3", "4", "2" }, new[] { "PipeIn", "HomeIn", "BoomItem", "FlyItem" }.Select (n => Host.Texts () [n]));
 		Host.Tap ("Button_RecordBack");
 		Assert.False (OnScreen ("RecordUi"));

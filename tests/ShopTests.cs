@@ -72,6 +72,7 @@ public class ShopTests
 		Host.Tap ("Items/2");
 		Assert.Equal ("1.00", Host.Texts () ["CoinText"]);
 		Assert.Equal ("X 30", Host.Texts () ["UI_JumpText"]);
+		Assert.Equal (25f, PlayerPrefs.GetFloat ("ItemJump"));
 		Host.Tap ("Items/6");
 		Assert.Equal ("X 12", Host.Texts () ["UI_BoomText"]);
 		Assert.Equal (1, PlayerPrefs.GetInt ("CoinSetting"));

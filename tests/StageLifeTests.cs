@@ -133,18 +133,25 @@ public class StageLifeTests
 	}
 
 	[Fact]
-	public void GoalsReportTheStageAndPausingTheAppFreezesTimeAndSaves ()
+	public void HardModeGoalsReportTheHardStageAndPausingTheAppFreezesTimeAndSaves ()
 	{
-		Play.ToStage (1);
+		Play.ToMainPage ();
+		PlayerPrefs.SetInt ("NormalGameClear", 1);
+		PlayerPrefs.SetInt ("TutorialCheck", 4);
+		Play.Restart ();
+		Host.Tap ("Button_Hard");
+		Assert.True (Host.WaitFor ("InGame"));
+		Play.Ready ();
 		Analytics.Sent.Clear ();
 		Host.Hold ("InGameBack", 1.2f);
 		Host.Wait (1.2f);
-		var stage = Assert.Single (Analytics.Sent, e => e.Key == "StageCheck_Normal");
+		var stage = Assert.Single (Analytics.Sent, e => e.Key.StartsWith ("StageCheck_"));
+		Assert.Equal ("StageCheck_Hard", stage.Key);
 		Assert.Equal (2, stage.Value ["1~10"]);
 
 		Host.Pause (true);
 		Assert.Equal (0f, Time.timeScale);
-		Assert.True (PlayerPrefs.GetFloat ("NormalModePlayTime") > 0);
+		Assert.True (PlayerPrefs.GetFloat ("HardModePlayTime") > 0);
 		Host.Pause (false);
 		Assert.Equal (1f, Time.timeScale);
 	}
