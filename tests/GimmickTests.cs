@@ -20,6 +20,7 @@ public class GimmickTests
 		Assert.NotEqual (turn, Find ("TurnLeft_Lv1").transform.eulerAngles.z);
 		Assert.NotEqual (box, Find ("Turnbox").transform.eulerAngles.z);
 		Assert.Equal (bat, Find ("Gimmick_Bat1").transform.position);
+		Assert.Equal (bird, Find ("Bird").transform.position);
 		Host.Hold ("InGameBack", 1.2f);
 		Host.Wait (0.5f);
 		Assert.Equal (0.01f, Time.timeScale);
@@ -45,6 +46,7 @@ public class GimmickTests
 		Host.Hold ("InGameBack", 1.2f);
 		Host.Wait (2);
 		Assert.True (Played ("Hidden"));
+		Assert.Equal (1f, hidden.transform.localScale.x);
 		Assert.Equal (0f, hidden.transform.position.z);
 		GameObject pumpkin = Find ("Gimmick_Pumpkin");
 		Assert.False (pumpkin.GetComponent<Renderer> ().enabled);

@@ -31,9 +31,11 @@ public class InGameTests
 	}
 
 	[Fact]
-	public void PathSwingsAndAHeldChargeLaunchesAlongItByLevel ()
+	public void PathSwingsAndAHeldChargeLaunchesAlongItByLevelAndPlaysTheWayEvent ()
 	{
-		GameManager m = Play.ToStage (2);
+		Play.ToMainPage ();
+		PlayerPrefs.SetInt ("WayId", 2);
+		GameManager m = Play.Enter (2);
 		float before = m.WayObject.transform.eulerAngles.z;
 		Host.Wait (0.5f);
 		Assert.NotEqual (before, m.WayObject.transform.eulerAngles.z);
@@ -43,10 +45,10 @@ public class InGameTests
 		Input.mouseDown = Input.mouseHeld = true;
 		Host.Wait (0.5f);
 		float angle = m.WayObject.transform.eulerAngles.z;
-		Assert.InRange (m.speed, 7f, 8f);
+		Assert.InRange (m.speed, 5.5f, 6.5f);
 		Assert.True (m.WayPointPlan.transform.localScale.x > 2);
 		Host.Wait (0.7f);
-		Assert.Equal (15f, m.speed);
+		Assert.Equal (12f, m.speed);
 		Assert.Contains ("Way_MaxSpeed", Clips ("WayPlan").Played);
 		Input.mouseHeld = false;
 		Input.mouseUp = true;
@@ -56,6 +58,8 @@ public class InGameTests
 		Assert.InRange (Mathf.Atan2 (v.y, v.x) * Mathf.Rad2Deg - angle, -2, 0);
 		Assert.Contains ("WayShot_Lv3", Clips ("WayObject").Played);
 		Assert.Equal (1, Engine.Find ("Shot").GetComponent<AudioSource> ().PlayCount);
+		Assert.True (Engine.Find ("WayEffect2Part").GetComponent<Renderer> ().enabled);
+		Assert.Contains ("WayEffect2Part_Play", Clips ("WayEffect2Part").Played);
 	}
 
 	[Fact]
@@ -94,7 +98,7 @@ public class InGameTests
 	public void AWeakShotIntoAPipeDropsTheStageAndQueuesTheMascotLine ()
 	{
 		Play.ToStage (2);
-		Host.Hold ("InGameBack", 0.55f);
+		Host.Hold ("InGameBack", 0.76f);
 		Host.Wait (1.5f);
 		Assert.Equal (1, PlayerPrefs.GetInt ("NormalModeStage"));
 		Assert.Equal (1, PlayerPrefs.GetInt ("NormalModePipeIn"));
@@ -105,17 +109,25 @@ public class InGameTests
 	}
 
 	[Fact]
-	public void OnceThePlayerRestsTheButtonsOpenAndTheFingerHintPlays ()
+	public void OnceThePlayerRestsTheButtonsOpenAndTheFingerHintPlaysAndHitsSoundByWhatWasHit ()
 	{
 		GameManager m = Play.ToStage (2);
-		Host.Hold ("InGameBack", 0.2f);
+		Host.Hold ("InGameBack", 0.6f);
 		Host.Wait (2.5f);
 		Assert.Equal (2, m.GameOver);
 		Assert.Equal ("UI_ButtonGroupOn", Clips ("Button_Group").Played.Last ());
 		Assert.True (Engine.Find ("Button_ReStart").GetComponent<Collider> ().enabled);
+		Assert.Equal (1, Engine.Find ("Crash_Pipe").GetComponent<AudioSource> ().PlayCount);
 		Assert.True (Engine.Find ("Crash_Land").GetComponent<AudioSource> ().PlayCount >= 1);
 		Host.Wait (2);
 		Assert.NotEmpty (Clips ("Finger").Played);
+
+		Host.Tap ("Button_ReStart");
+		Host.Wait (1);
+		Play.Ready ();
+		Host.Hold ("InGameBack", 1.2f);
+		Host.Wait (2);
+		Assert.Equal (1, Engine.Find ("Crash_TrashCan").GetComponent<AudioSource> ().PlayCount);
 	}
 
 	[Fact]

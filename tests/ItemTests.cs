@@ -43,7 +43,7 @@ public class ItemTests
 
 		m = BoomInFlight (12);
 		Assert.True (m.PlayObject.GetComponent<Rigidbody> ().velocity.y > 40);
-		Assert.Contains ("BOOM!", Engine.Find ("BoomEff_Defects").GetComponent<TextMesh> ().text);
+		Assert.Contains ("BOOM!", Host.Texts () ["BoomEff_Defects"]);
 	}
 
 	[Fact]
@@ -72,7 +72,9 @@ public class ItemTests
 		Play.ToMainPage ();
 		PlayerPrefs.SetInt ("MaxNormalModeStage", 20);
 		Play.Enter (2);
+		Assert.False (Host.Texts ().ContainsKey ("FlyCountUi"));
 		Host.Tap ("Button_Stop");
+		Assert.Equal ("X 4", Host.Texts () ["FlyCountUi"]);
 		Host.Tap ("Button_ItemFly");
 		Assert.Equal (3, PlayerPrefs.GetInt ("ItemFly"));
 		Host.Wait (4.2f);

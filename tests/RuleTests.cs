@@ -43,7 +43,7 @@ public class RuleTests
 		Assert.True (pipe.AdCheck);
 		Assert.Equal ("AdIcon", pipe.HomeIcon.GetComponent<Renderer> ().material.name);
 		int shown = InterstitialAd.ShownCount;
-		Host.Hold ("InGameBack", 0.55f);
+		Host.Hold ("InGameBack", 0.76f);
 		Host.Wait (1.5f);
 		Assert.Equal (shown + 1, InterstitialAd.ShownCount);
 		Assert.Equal (2, PlayerPrefs.GetInt ("NormalModeStage"));

@@ -41,8 +41,12 @@ public class StageLifeTests
 	{
 		Play.ToMainPage ();
 		PlayerPrefs.SetInt ("PigDogEvent", 54);
+		PlayerPrefs.SetInt ("CostumeId", 1);
 		Play.Enter (2);
+		Assert.False (Engine.Find ("Costume1Part").GetComponent<Renderer> ().enabled);
 		Host.Wait (1.7f);
+		Assert.True (Engine.Find ("Costume1Part").GetComponent<Renderer> ().enabled);
+		Assert.Contains ("Costume1Part_Play", Clips ("Costume1Part").Played);
 		Assert.Equal ("Boom! Your first blast.", Host.Texts () ["PigDogText"]);
 		Host.Wait (1.4f);
 		Assert.Equal ("It pushes you on.", Host.Texts () ["PigDogText"]);

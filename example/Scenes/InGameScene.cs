@@ -84,10 +84,10 @@ public static class InGameScene
 		way.WayChargingEffMaterial = Mats ("WayChargingEff", 15);
 		way.WayPoint = Mats ("WayPoint", 15);
 		way.WayPlan = Mats ("WayPlan", 15);
-		way.WayEventObject = Enumerable.Range (1, 14).Select (i => Kit.Prefab (Kit.Image ("WayEffect" + i))).ToArray ();
+		way.WayEventObject = Enumerable.Range (1, 14).Select (i => Event<WayEvent> ("WayEffect" + i)).ToArray ();
 		CostumeSetting costume = Kit.Obj ("CostumeSetting").With<CostumeSetting> ();
 		m.CostumeSettingClass = costume;
-		costume.CostumeIdObject = Enumerable.Range (1, 14).Select (i => Kit.Prefab (Kit.Image ("Costume" + i))).ToArray ();
+		costume.CostumeIdObject = Enumerable.Range (1, 14).Select (i => Event<CostumeEvent> ("Costume" + i)).ToArray ();
 
 		WeatherSystem weather = Kit.Obj ("WeatherSystem").With<WeatherSystem> ();
 		weather.manager = m;
@@ -125,6 +125,16 @@ public static class InGameScene
 		ParticleSystem p = Kit.Effect (name, parent);
 		p.gameObject.With<MeshRenderer> ();
 		return p;
+	}
+
+	/// <summary>A way-effect or costume prefab: its event script plays the hidden part it holds.</summary>
+	static GameObject Event<T> (string name) where T : MonoBehaviour, new()
+	{
+		GameObject o = Kit.Prefab (Kit.Obj (name));
+		GameObject part = Part (name + "Part", o, false);
+		part.GetComponent<Renderer> ().enabled = false;
+		typeof(T).GetField ("Object").SetValue (o.With<T> (), new[] { part });
+		return o;
 	}
 
 	/// <summary>A weather prefab: its script, the image it tints and the object it animates.</summary>
@@ -220,12 +230,13 @@ public static class InGameScene
 		boom.BoomEff_Destory = Kit.Image ("BoomEff_Destory", 0, 0, 0, boom.BoomEffObject.transform);
 		boom.BoomEff_Destory.GetComponent<Renderer> ().enabled = false;
 		boom.BoomEff_Defects = Kit.Label ("BoomEff_Defects", 0, 0, -5, ui);
+		boom.BoomEff_Defects.GetComponent<Animation> ().clip = Kit.Grow ("BoomEff_Defects", 0.1f, 0.1f);
 		m.Text_InGameClass.BoomEff_DefectsText = boom.BoomEff_Defects;
 
 		FlyItemSystem fly = Kit.Obj ("FlyItemSystem").With<FlyItemSystem> ();
 		m.FlyItemSystemClass = fly;
-		GameObject flyButton = Kit.Button ("Button_ItemFly", 2.5f, -10, -5, ui, 1.5f);
-		fly.ItemFlyCountText = Kit.Label ("FlyCountUi", 2.5f, -11, -5, ui);
+		GameObject flyButton = Kit.Button ("Button_ItemFly", 4.5f, -4, -6, m.StopSystemClass.transform, 1.5f);
+		fly.ItemFlyCountText = Kit.Label ("FlyCountUi", 4.5f, -5, -6, m.StopSystemClass.transform);
 		fly.Ui_X = Kit.Image ("FlyX", 0, 0, -0.1f, flyButton.transform);
 		fly.MaxStage = Kit.Image ("FlyMaxStage", 0, 0.5f, -0.1f, flyButton.transform);
 		fly.ItemFlyGameObject = Kit.Obj ("ItemFlyGameObject", 0, 0, -5, ui);
@@ -346,13 +357,7 @@ public static class InGameScene
 		GameObject animal = Gimmick ("Gimmick_Animal", false);
 		Animals (animal.With<Gimmick_Animal> (), animal);
 		GameObject animal2 = Gimmick ("Gimmick_Animal2", false);
-		Gimmick_Animal2 animal2Script = animal2.With<Gimmick_Animal2> ();
-		animal2Script.Bird = Part ("Bird", animal2, true);
-		animal2Script.Dog = Part ("Dog", animal2, true);
-		animal2Script.Cat = Part ("Cat", animal2, true);
-		animal2Script.Fish = Part ("Fish", animal2, true);
-		animal2Script.Box = Kit.Image ("Box", 0, -1, 0, animal2.transform);
-		animal2Script.Box.With<BoxCollider> ();
+		Animals (animal2.With<Gimmick_Animal2> (), animal2);
 
 		GameObject bat = Gimmick ("Gimmick_Bat", true);
 		bat.GetComponent<BoxCollider> ().isTrigger = true;
@@ -382,6 +387,7 @@ public static class InGameScene
 		GameObject trigger = Gimmick ("Gimmick_Trigger", true);
 		trigger.GetComponent<BoxCollider> ().isTrigger = true;
 		trigger.With<Gimmick_Trigger> ().Object = new[] { Part ("Hidden", trigger, false) };
+		trigger.transform.Find ("Hidden").GetComponent<Animation> ().clip = Kit.Grow ("Hidden_Play", 1, 1);
 		GameObject time = Gimmick ("TimelTrigger", true);
 		time.GetComponent<BoxCollider> ().isTrigger = true;
 		time.With<TimelTrigger> ();
@@ -431,13 +437,16 @@ public static class InGameScene
 		return o;
 	}
 
-	static void Animals (Gimmick_Animal script, GameObject animal)
+	/// <summary>A pile of four animals stacked on the box that holds them until the shot.</summary>
+	static void Animals (MonoBehaviour script, GameObject animal)
 	{
-		script.Bird = Part ("Bird", animal, true);
-		script.Dog = Part ("Dog", animal, true);
-		script.Cat = Part ("Cat", animal, true);
-		script.Fish = Part ("Fish", animal, true);
-		script.Box = Kit.Image ("Box", 0, -1, 0, animal.transform);
+		string[] names = { "Fish", "Dog", "Cat", "Bird", "Box" };
+		for (int i = 0; i < names.Length; i++) {
+			GameObject o = i < 4 ? Part (names [i], animal, true) : Kit.Image ("Box", 0, -1, 0, animal.transform);
+			o.transform.localPosition = new Vector3 (0, i < 4 ? i : -1, 0);
+			o.With<BoxCollider> ();
+			script.GetType ().GetField (names [i]).SetValue (script, o);
+		}
 	}
 
 	static TextAsset[] Stages (string mode, int count)
@@ -457,6 +466,7 @@ public static class InGameScene
 		system.GoalTriggerBox = Kit.Obj ("GoalTriggerBox", 0, 0, 0, goal.transform);
 		system.GoalTriggerBox.With<BoxCollider> ().isTrigger = true;
 		system.GoalTriggerBox.With<GoalTriggerCheck> ().GoalSystemClass = system;
+		foreach (float x in new[] { -0.55f, 0.55f }) Solid (Kit.Obj ("CanWall", x, 0, 0, goal.transform), "Can");
 		system.GoalEff = Effect ("GoalEff", goal.transform);
 		system.GoalNet = Kit.Image ("GoalNet", 0, 0, 0.1f, goal.transform);
 		system.GoalNet.With<Animation> ();
@@ -464,6 +474,15 @@ public static class InGameScene
 		system.GoalPointObject = Kit.Obj ("GoalPointObject", 0, 0, 0, goal.transform);
 		system.GoalPointObject.With<Animation> ();
 		return goal;
+	}
+
+	/// <summary>A thin solid wall; its tag picks the sound of a hit.</summary>
+	static GameObject Solid (GameObject wall, string tag)
+	{
+		wall.tag = tag;
+		wall.transform.localScale = new Vector3 (0.1f, 1, 1);
+		wall.With<BoxCollider> ();
+		return wall;
 	}
 
 	static GameObject Pipe (string name)
@@ -480,7 +499,7 @@ public static class InGameScene
 		system.SkullEffPlan = Kit.Image ("SkullEffPlan", 0, 0.5f, -0.1f, t);
 		system.StagePointText = Kit.Label ("PipePoint", 0, 1, -0.1f, t);
 		system.HomeIcon = Kit.Image ("HomeIcon", 0, 1, -0.1f, t);
-		system.PipeSide = new[] { Kit.Image ("PipeSideL", -0.5f, 0, 0, t), Kit.Image ("PipeSideR", 0.5f, 0, 0, t) };
+		system.PipeSide = new[] { Solid (Kit.Image ("PipeSideL", -0.55f, 0, 0, t), "Pipe"), Solid (Kit.Image ("PipeSideR", 0.55f, 0, 0, t), "Pipe") };
 		system.PipeImage = new[] { Kit.Image ("PipeImage", 0, 0, 0.1f, t) };
 		system.PipePattern = Kit.Image ("PipePattern", 0, 0, 0.1f, t);
 		system.PipeUp = Kit.Image ("PipeUp", 0, 0.5f, 0, t);
