@@ -252,14 +252,13 @@ public class MainPageTests
 	{
 		Play.ToMainPage (seed: 8);
 		Assert.Equal (1.5f, Engine.Find ("Button_Normal").transform.localScale.x);
-		Assert.Equal (7f, Engine.Find ("MainLogo").transform.localScale.x);
 		AudioSource pop = Engine.Find ("Main1Sound1").GetComponent<AudioSource> ();
 		Assert.Equal (3, pop.PlayCount);
 		Assert.Equal (1.3f, pop.pitch);
 		Host.Wait (0.5f);
 		Assert.Equal (new[] { "0", "1", "2" }, Engine.Objects.Where (o => o.GetComponent<MainPagePlayObject> () != null).Select (o => o.name));
-		Host.Wait (20);
-		Assert.True (Engine.Find ("MainCreat").GetComponent<AudioSource> ().PlayCount >= 3);
+		Host.Wait (30);
+		Assert.True (Engine.Find ("MainCreat").GetComponent<AudioSource> ().PlayCount >= 6);
 		Assert.True (Engine.Find ("CanSound").GetComponent<AudioSource> ().PlayCount >= 1);
 		Assert.True (Engine.Find ("TouchEff0").GetComponent<ParticleSystem> ().PlayCount
 			+ Engine.Find ("TouchEff1").GetComponent<ParticleSystem> ().PlayCount + Engine.Find ("TouchEff2").GetComponent<ParticleSystem> ().PlayCount >= 1);
@@ -273,6 +272,9 @@ public class MainPageTests
 	public void TextsAndLogoFollowTheLanguageAndTheLayoutTheScreen ()
 	{
 		Play.ToMainPage ();
+		Transform logo = Engine.Find ("MainLogo").transform, normal = Engine.Find ("Button_Normal").transform;
+		Assert.True (logo.position.y - logo.lossyScale.y / 2 > normal.position.y + normal.lossyScale.y / 2);
+		Assert.Equal (0.5f, logo.parent.localScale.x);
 		Assert.Equal ("Logo_English", Engine.Find ("MainLogo").GetComponent<Renderer> ().material.name);
 		Assert.Equal ("NORMAL", Host.Texts () ["Button_NormalText"]);
 		Application.systemLanguage = SystemLanguage.Korean;

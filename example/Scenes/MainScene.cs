@@ -34,7 +34,7 @@ public static class MainScene
 		main.Button_Hard = main.HardButton = Kit.Button ("Button_Hard", 2, 0.5f, 0, page, 1.5f);
 		main.Button_Shop = Kit.Button ("Button_Shop", -6.63f, -2.54f, 0, page);
 		main.Button_Option = Kit.Button ("Button_Option", 7.05f, -2.54f, 0, page);
-		main.GameLogo = Kit.Image ("MainLogo", 0, 3.5f, 1, page);
+		main.GameLogo = Kit.Obj ("GameLogo", 0, 3.2f, 1, page);
 		main.GameLogo.With<Animation> ();
 		main.CanObject = Kit.Obj ("CanObject", 0, -3, 0, page);
 		main.CanObject.With<Animation> ().clip = Kit.Grow ("CanOn", 1, 1);
@@ -42,11 +42,11 @@ public static class MainScene
 		main.Button_Hard.GetComponent<Animation> ().clip = Kit.Grow ("ButtonOn", 1.5f, 1.5f);
 		main.Button_Shop.GetComponent<Animation> ().clip = Kit.Grow ("ButtonOn", 1, 1);
 		main.Button_Option.GetComponent<Animation> ().clip = Kit.Grow ("ButtonOn", 1, 1);
-		main.GameLogo.GetComponent<Animation> ().clip = Kit.Grow ("LogoOn", 7, 7);
+		main.GameLogo.GetComponent<Animation> ().clip = Kit.Grow ("LogoOn", 0.5f, 0.5f);
 		texts.Button_NormalText = Kit.Label ("Button_NormalText", 0, 0, -0.1f, main.Button_Normal.transform);
 		texts.Button_HardText = main.HardButtonText = Kit.Label ("Button_HardText", 0, 0, -0.1f, main.Button_Hard.transform);
 		main.HardButtonText.GetComponent<TextMesh> ().color = new Color (0.5f, 0.5f, 0.5f);
-		texts.MainLoge = main.GameLogo;
+		texts.MainLoge = Kit.Image ("MainLogo", 0, 0, 0, main.GameLogo.transform);
 		texts.LogoImaage = new[] { Kit.Mat ("Logo_Korean"), Kit.Mat ("Logo_English") };
 
 		for (int i = 0; i < Buttons.Length; i++) {
@@ -218,7 +218,7 @@ public static class MainScene
 			GameObject wall = Kit.Obj ("CanWall", x, 0, 2, can);
 			wall.tag = "Can";
 			wall.transform.localScale = new Vector3 (0.3f, 1.5f, 1);
-			wall.With<BoxCollider> ();
+			wall.With<BoxCollider> ().material = new PhysicMaterial { bounciness = 0.3f };
 		}
 		StartGoal goal = Kit.Obj ("CanGoal", 0, 0, 2, can).With<StartGoal> ();
 		goal.transform.localScale = new Vector3 (2.5f, 1, 1);

@@ -211,7 +211,8 @@ namespace UnityEngine
 		public void Clear () { }
 	}
 
-	/// <summary>A real download through the framework's HTTP client (file:// read from disk).</summary>
+	/// <summary>A real download through the framework's HTTP client (file:// read from disk at once,
+	/// so that a local banner arrives on the next frame in every run).</summary>
 	public class WWW : IDisposable
 	{
 		readonly Task<byte[]> download;
@@ -219,7 +220,15 @@ namespace UnityEngine
 		public WWW (string url)
 		{
 			Uri uri = new Uri (url);
-			download = uri.IsFile ? Task.Run (() => File.ReadAllBytes (uri.LocalPath)) : new HttpClient ().GetByteArrayAsync (uri);
+			if (!uri.IsFile) {
+				download = new HttpClient ().GetByteArrayAsync (uri);
+				return;
+			}
+			try {
+				download = Task.FromResult (File.ReadAllBytes (uri.LocalPath));
+			} catch (IOException e) {
+				download = Task.FromException<byte[]> (e);
+			}
 		}
 
 		public bool isDone { get { return download.IsCompleted; } }

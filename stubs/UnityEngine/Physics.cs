@@ -9,9 +9,16 @@ namespace UnityEngine
 		public Vector3 min, max;
 	}
 
+	/// <summary>How a solid collider sends back what hits it; 0 stops it dead.</summary>
+	public class PhysicMaterial : Object
+	{
+		public float bounciness;
+	}
+
 	public class Collider : Behaviour
 	{
 		public bool isTrigger;
+		public PhysicMaterial material;
 
 		internal virtual Bounds Bounds ()
 		{
