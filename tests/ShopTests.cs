@@ -19,7 +19,7 @@ public class ShopTests
 		Assert.Equal ("Welcome to my shop!", Mascot ());
 		Assert.Equal (1, PlayerPrefs.GetInt ("ShopInCheck"));
 		Assert.Equal ("PackageOn", Material ("GuideButton_Package_Image"));
-		Assert.Equal ("X ?", Engine.Find ("Way2").transform.GetChild (0).GetComponent<TextMesh> ().text);
+		Assert.Equal ("X ?", Engine.Find ("Way2").transform.Find ("JumpCount").GetComponent<TextMesh> ().text);
 		Assert.Equal (Engine.Find ("Way0").transform.position.x - 0.45f, shop.WayTarget.transform.position.x, 3);
 		Assert.InRange (PlayerPrefs.GetInt ("BgmSetting"), 1, 7);
 		Assert.Equal ("Bgm" + PlayerPrefs.GetInt ("BgmSetting"), BgmSystem.BgmSystemClass.GetComponent<AudioSource> ().clip.name);
@@ -94,11 +94,14 @@ public class ShopTests
 		Host.Wait (0.6f);
 		Assert.Equal ("X 30", Host.Texts () ["UI_JumpText"]);
 		Assert.Equal (199, PlayerPrefs.GetInt ("CoinSetting"));
+		Assert.Contains ("Rewarded video shown", Debug.Printed);
+		Assert.DoesNotContain ("Unity Ads video shown", Debug.Printed);
 		Host.Tap ("GuideButton_Way");
 		Host.Wait (2);
 		Host.Tap ("Way1/1");
 		Host.Wait (0.6f);
 		Assert.Equal (2, PlayerPrefs.GetInt ("WayGet1"));
+		Assert.Contains ("Unity Ads video shown", Debug.Printed);
 		Host.Tap ("GuideButton_Costume");
 		Host.Wait (2);
 		Host.Tap ("Costume1/1");

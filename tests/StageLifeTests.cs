@@ -93,24 +93,35 @@ public class StageLifeTests
 	}
 
 	[Fact]
-	public void MusicFadesWhenTheTrackChangesAndStopsWhenItsTimeRunsOut ()
+	public void TheMascotEventPicksTheTrackWhichFadesIntoTheNextAndStopsWhenItsTimeRunsOut ()
 	{
-		Play.ToStage (2);
-		BgmSystem bgm = BgmSystem.BgmSystemClass;
-		PlayerPrefs.SetInt ("BgmSetting", 4);
-		bgm.BgemCheckSetting ();
-		Host.Wait (0.1f);
-		AudioSource source = bgm.GetComponent<AudioSource> ();
-		Assert.Equal ("Bgm4", source.clip.name);
-		PlayerPrefs.SetInt ("BgmSetting", 5);
-		bgm.BgemCheckSetting ();
-		Host.Wait (0.5f);
-		Assert.Equal ("Bgm4", source.clip.name);
-		Assert.True (source.volume < 0.4f);
+		Play.ToMainPage ();
+		PlayerPrefs.SetInt ("PigDogEvent", 54);
+		Play.Enter (2);
+		Host.Wait (1.7f);
+		AudioSource source = BgmSystem.BgmSystemClass.GetComponent<AudioSource> ();
+		string first = "Bgm" + PlayerPrefs.GetInt ("BgmSetting");
+		Assert.Equal (first, source.clip.name);
+		Assert.True (source.isPlaying);
+
+		Host.Tap ("Button_Stop");
+		Host.Tap ("Button_Home");
+		Assert.True (Host.WaitFor ("2.MainPage"));
 		Host.Wait (1);
-		Assert.Equal ("Bgm5", source.clip.name);
-		Host.Wait (14);
+		PlayerPrefs.SetInt ("PigDogEvent", 54);
+		Play.Enter (2);
+		Host.Wait (1.7f);
+		string next = "Bgm" + PlayerPrefs.GetInt ("BgmSetting");
+		Assert.NotEqual (first, next);
+		Assert.Equal (first, source.clip.name);
+		Assert.True (source.volume < 0.4f);
+		Host.Wait (1.3f);
+		Assert.Equal (next, source.clip.name);
+		Assert.Equal (0.5f, source.volume);
+
+		Host.Wait (31);
 		Assert.False (source.isPlaying);
+		Assert.Equal (0, PlayerPrefs.GetInt ("BgmOnOff"));
 	}
 
 	[Fact]

@@ -74,7 +74,10 @@ public static class InGameScene
 		m.SnsShareClass = Kit.Obj ("SnsShare").With<SnsShare> ();
 		m.SnsShareClass.SnsShareImage = new[] { new Texture2D (64, 64), new Texture2D (48, 48) };
 		Items (m, ui);
-		m.PigDogSystemClass = PigDog (m, texts, ui);
+		m.PigDogSystemClass = Kit.Mascot<PigDogSystem> (new Vector3 (-2.5f, 3.5f, -5), null, new Vector3 (2, -1, 0));
+		m.PigDogSystemClass.manager = m;
+		texts.PigDogText = m.PigDogSystemClass.PigDogText;
+		foreach (GameObject image in m.PigDogSystemClass.PigDogImage) image.GetComponent<Renderer> ().enabled = false;
 		m.TutorialSystemClass = Tutorials (m);
 		Markers (m, ui);
 
@@ -246,28 +249,6 @@ public static class InGameScene
 		fly.FlyIcon = Kit.Image ("FlyIcon", 0, 0, 0, fly.ItemFlyGameObject.transform);
 		fly.FlyIcon.With<Animation> ();
 		fly.ItemFlyMoveCountText = Kit.Label ("ItemFlyMoveCount", 0, 1, 0, fly.ItemFlyGameObject.transform);
-	}
-
-	static PigDogSystem PigDog (GameManager m, Text_InGame texts, Transform ui)
-	{
-		PigDogSystem dog = Kit.Obj ("PigDogSystem").With<PigDogSystem> ();
-		dog.manager = m;
-		dog.PigDogCsv = Host.Data ("PigDog.csv");
-		dog.PigDogMain = Kit.Obj ("PigDogMain", -2.5f, 3.5f, -5);
-		dog.PigDogObject = Kit.Obj ("PigDogObject", 0, 0, 0, dog.PigDogMain.transform);
-		dog.PigDogObject.With<Animation> ();
-		dog.PigDog = Kit.Obj ("PigDog", 0, 0, 0, dog.PigDogObject.transform);
-		dog.PigDog.With<Animation> ();
-		dog.PigDogImage = Enumerable.Range (0, 4).Select (i => Kit.Image ("PigDogImage" + i, 0, 0, 0, dog.PigDog.transform)).ToArray ();
-		foreach (GameObject image in dog.PigDogImage) image.GetComponent<Renderer> ().enabled = false;
-		dog.PigDogTextBox = Kit.Obj ("PigDogTextBox", 2, -1, 0, dog.PigDogMain.transform);
-		dog.PigDogTextBox.With<Animation> ();
-		dog.PigDogText = texts.PigDogText = Kit.Label ("PigDogText", 0, 0, -0.1f, dog.PigDogTextBox.transform);
-		dog.PigDogEye_Number = Kit.Mat ("EyeNumber");
-		dog.PigDogEye_Sad = Kit.Mat ("EyeSad");
-		dog.PigDogEye_Peace = Kit.Mat ("EyePeace");
-		dog.PigDogEye_Surprise = Kit.Mat ("EyeSurprise");
-		return dog;
 	}
 
 	/// <summary>The tutorial prefabs (shot, jump, boom) and the fly hint's fingers.</summary>

@@ -1,5 +1,6 @@
 // Helpers the scene builders share: objects as the scene files would hold them, with blank
 // materials and clips known only by name.
+using System.Linq;
 using UnityEngine;
 
 public static class Kit
@@ -57,6 +58,24 @@ public static class Kit
 		o.tag = "MainCamera";
 		o.With<Animation> ();
 		return o.With<Camera> ();
+	}
+
+	/// <summary>The mascot that InGame and the shop both hold, set on the script's fields of these
+	/// names: the event table, the figure with its four images, the text box and the eyes.</summary>
+	public static T Mascot<T> (Vector3 place, Transform parent, Vector3 box) where T : MonoBehaviour, new()
+	{
+		T dog = Obj (typeof(T).Name).With<T> ();
+		GameObject main = Obj ("PigDogMain", place.x, place.y, place.z, parent);
+		GameObject figure = Obj ("PigDogObject", 0, 0, 0, main.transform);
+		GameObject pig = Obj ("PigDog", 0, 0, 0, figure.transform);
+		GameObject textBox = Obj ("PigDogTextBox", box.x, box.y, box.z, main.transform);
+		foreach (GameObject o in new[] { figure, pig, textBox }) o.With<Animation> ();
+		object[] values = { Host.Data ("PigDog.csv"), main, figure, pig, new[] { 0, 1, 2, 3 }.Select (i => Image ("PigDogImage" + i, 0, 0, 0, pig.transform)).ToArray (),
+			textBox, Label ("PigDogText", 0, 0, -0.1f, textBox.transform), Mat ("EyeNumber"), Mat ("EyeSad"), Mat ("EyePeace"), Mat ("EyeSurprise") };
+		string[] fields = { "PigDogCsv", "PigDogMain", "PigDogObject", "PigDog", "PigDogImage", "PigDogTextBox", "PigDogText",
+			"PigDogEye_Number", "PigDogEye_Sad", "PigDogEye_Peace", "PigDogEye_Surprise" };
+		for (int i = 0; i < fields.Length; i++) typeof(T).GetField (fields [i]).SetValue (dog, values [i]);
+		return dog;
 	}
 
 	/// <summary>An inactive template that only Instantiate copies.</summary>

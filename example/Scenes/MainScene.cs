@@ -23,7 +23,6 @@ public static class MainScene
 		Kit.Button ("Background", 0, 0, 5).transform.localScale = new Vector3 (40, 20, 1);
 		Transform page = Kit.Obj ("MainPage_Object").transform;
 		MainPage main = Kit.Obj ("MainPage").With<MainPage> ();
-		MainPage.MainPageClass = main;
 
 		Text_MainPage texts = main.gameObject.With<Text_MainPage> ();
 		main.Text_MainPageClass = texts;

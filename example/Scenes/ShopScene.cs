@@ -19,7 +19,6 @@ public static class ShopScene
 		Transform page = Kit.Obj ("ShopPage_Object").transform;
 
 		ShopPage shop = Kit.Obj ("ShopPage").With<ShopPage> ();
-		ShopPage.ShopPageClass = shop;
 		Text_ShopPage texts = shop.gameObject.With<Text_ShopPage> ();
 		shop.FaidInOutClass = MainScene.Fade ();
 		shop.ShopSoundSystemClass = Sounds (shop);
@@ -61,7 +60,11 @@ public static class ShopScene
 		shop.ShopAdMobManagerClass = ads;
 
 		List (shop);
-		shop.ShopPigDogSystemClass = PigDog (shop, page);
+		ShopPigDogSystem dog = Kit.Mascot<ShopPigDogSystem> (new Vector3 (-3, -5, -1), page, new Vector3 (3, 0.5f, 0));
+		dog.ShopPageClass = shop;
+		dog.EventTextTime = 0.2f;
+		dog.EventTextTimeOff = 1.5f;
+		shop.ShopPigDogSystemClass = dog;
 		Kit.Obj ("Options").With<SoundOption> ();
 
 		Resolution_ShopPage layout = page.gameObject.With<Resolution_ShopPage> ();
@@ -115,8 +118,7 @@ public static class ShopScene
 		shop.Shop_WaySettingClass = new Shop_WaySetting[15];
 		shop.Shop_CostumeSettingClass = new Shop_CostumeSetting[15];
 		for (int id = 0; id < 15; id++) {
-			Shop_WaySetting way = Kit.Obj ("Way" + id, id * 1.6f, 0, 0, rows [2]).With<Shop_WaySetting> ();
-			way.ShopPageClass = shop;
+			Shop_WaySetting way = Slot<Shop_WaySetting> (shop, "Way", id, rows [2]);
 			way.WayIdSetting = id;
 			way.WayBuyType = id == 1 ? 0 : 1;
 			way.WayCoin = 99 * id;
@@ -124,25 +126,14 @@ public static class ShopScene
 			way.JumpCounText = Kit.Label ("JumpCount", 0, 1, -0.1f, way.transform);
 			way.JumpCounImage = Kit.Image ("JumpImage", -0.4f, 1, -0.1f, way.transform);
 			way.WayObject = new[] { Kit.Image ("WayImage", 0, 0, 0, way.transform), Kit.Image ("WayImage2", 0, 0.3f, 0, way.transform) };
-			way.WayButton = Kit.Button (id.ToString (), 0, 0, -0.1f, way.transform);
-			way.WayButton.tag = "WayButton";
-			way.WayButton.GetComponent<Collider> ().enabled = false;
-			way.BuyButton = BuyButtons (id, way.transform);
-			way.ButtonType = new[] { Kit.Mat ("MovieBuy"), Kit.Mat ("CoinBuy") };
 			shop.Shop_WaySettingClass [id] = way;
 
-			Shop_CostumeSetting costume = Kit.Obj ("Costume" + id, id * 1.6f, 0, 0, rows [3]).With<Shop_CostumeSetting> ();
-			costume.ShopPageClass = shop;
+			Shop_CostumeSetting costume = Slot<Shop_CostumeSetting> (shop, "Costume", id, rows [3]);
 			costume.CostumeIdSetting = id;
 			costume.BuyType = id == 1 ? 0 : 1;
 			costume.CostumeCoin = 99 * id;
 			costume.ObjectImage = Kit.Image ("CostumeImage", 0, 0, 0, costume.transform);
 			costume.ObjectImage.GetComponent<Renderer> ().material.SetColor ("_EmisColor", new Color (1, 0.9f, 0.6f));
-			costume.CostumeButton = Kit.Button (id.ToString (), 0, 0, -0.1f, costume.transform);
-			costume.CostumeButton.tag = "CostumeButton";
-			costume.CostumeButton.GetComponent<Collider> ().enabled = false;
-			costume.BuyButton = BuyButtons (id, costume.transform);
-			costume.ButtonType = new[] { Kit.Mat ("MovieBuy"), Kit.Mat ("CoinBuy") };
 			shop.Shop_CostumeSettingClass [id] = costume;
 		}
 		for (int id = 1; id <= 6; id++) Kit.Button (id.ToString (), (id - 1) * 1.6f, 0, -0.1f, rows [4]).tag = "CoinBuy";
@@ -150,32 +141,20 @@ public static class ShopScene
 		for (int i = 0; i < rewards.Length; i++) Kit.Button (rewards [i], i * 2.5f, 0, -0.1f, rows [5], 1.5f);
 	}
 
-	/// <summary>A slot's buy button (named by id; the slot script tags it), its image and its price.</summary>
-	static GameObject[] BuyButtons (int id, Transform slot)
+	/// <summary>A way or costume slot: its equip button (named by id, tagged WayButton or
+	/// CostumeButton, off until owned), its buy button (named by id; the slot script tags it), the
+	/// buy image and the price.</summary>
+	static T Slot<T> (ShopPage shop, string kind, int id, Transform row) where T : MonoBehaviour, new()
 	{
-		return new[] { Kit.Button (id.ToString (), 0, -1, -0.1f, slot, 0.8f), Kit.Image ("BuyImage", 0, -1, 0, slot), Kit.Label ("Price", 0, -1.5f, -0.2f, slot) };
-	}
-
-	static ShopPigDogSystem PigDog (ShopPage shop, Transform page)
-	{
-		ShopPigDogSystem dog = Kit.Obj ("ShopPigDogSystem").With<ShopPigDogSystem> ();
-		dog.ShopPageClass = shop;
-		dog.PigDogCsv = Host.Data ("PigDog.csv");
-		dog.EventTextTime = 0.2f;
-		dog.EventTextTimeOff = 1.5f;
-		dog.PigDogMain = Kit.Obj ("PigDogMain", -3, -5, -1, page);
-		dog.PigDogObject = Kit.Obj ("PigDogObject", 0, 0, 0, dog.PigDogMain.transform);
-		dog.PigDogObject.With<Animation> ();
-		dog.PigDog = Kit.Obj ("PigDog", 0, 0, 0, dog.PigDogObject.transform);
-		dog.PigDog.With<Animation> ();
-		dog.PigDogImage = Enumerable.Range (0, 4).Select (i => Kit.Image ("PigDogImage" + i, 0, 0, 0, dog.PigDog.transform)).ToArray ();
-		dog.PigDogTextBox = Kit.Obj ("PigDogTextBox", 3, 0.5f, 0, dog.PigDogMain.transform);
-		dog.PigDogTextBox.With<Animation> ();
-		dog.PigDogText = Kit.Label ("PigDogText", 0, 0, -0.1f, dog.PigDogTextBox.transform);
-		dog.PigDogEye_Number = Kit.Mat ("EyeNumber");
-		dog.PigDogEye_Sad = Kit.Mat ("EyeSad");
-		dog.PigDogEye_Peace = Kit.Mat ("EyePeace");
-		dog.PigDogEye_Surprise = Kit.Mat ("EyeSurprise");
-		return dog;
+		T slot = Kit.Obj (kind + id, id * 1.6f, 0, 0, row).With<T> ();
+		Transform t = slot.transform;
+		GameObject button = Kit.Button (id.ToString (), 0, 0, -0.1f, t);
+		button.tag = kind + "Button";
+		button.GetComponent<Collider> ().enabled = false;
+		object[] values = { shop, button, new[] { Kit.Button (id.ToString (), 0, -1, -0.1f, t, 0.8f), Kit.Image ("BuyImage", 0, -1, 0, t),
+			Kit.Label ("Price", 0, -1.5f, -0.2f, t) }, new[] { Kit.Mat ("MovieBuy"), Kit.Mat ("CoinBuy") } };
+		string[] fields = { "ShopPageClass", kind + "Button", "BuyButton", "ButtonType" };
+		for (int i = 0; i < fields.Length; i++) typeof(T).GetField (fields [i]).SetValue (slot, values [i]);
+		return slot;
 	}
 }

@@ -1,7 +1,8 @@
 // Stand-in for the ads SDKs (GoogleMobileAds.Api and UnityEngine.Advertisements). No ad network
-// is reached: an ad loads at once and showing it prints it. The rewarded video raises its events
-// in the SDK's order: loaded after LoadAd; opening, started, rewarded and closed on Show. Unity Ads
-// is ready after Initialize and Show answers Finished.
+// is reached: an interstitial loads at once and showing it prints it. The rewarded video raises its
+// events in the SDK's order: loaded on the frame after LoadAd, as a network answers later; opening,
+// started, rewarded and closed on Show. Unity Ads is ready from the frame after Initialize and Show
+// answers Finished.
 using System;
 using UnityEngine;
 
@@ -57,8 +58,10 @@ namespace GoogleMobileAds.Api
 
 		public void LoadAd (AdRequest request, string unitId)
 		{
-			loaded = true;
-			if (OnAdLoaded != null) OnAdLoaded (this, EventArgs.Empty);
+			Engine.Later (() => {
+				loaded = true;
+				if (OnAdLoaded != null) OnAdLoaded (this, EventArgs.Empty);
+			});
 		}
 
 		public bool IsLoaded () { return loaded; }
@@ -77,7 +80,7 @@ namespace GoogleMobileAds.Api
 
 namespace UnityEngine.Advertisements
 {
-	public enum ShowResult { Failed, Skipped, Finished }
+	public enum ShowResult { Finished }
 
 	public class ShowOptions
 	{
@@ -88,7 +91,11 @@ namespace UnityEngine.Advertisements
 	{
 		static bool initialized;
 
-		public static void Initialize (string gameId) { initialized = true; }
+		public static void Initialize (string gameId)
+		{
+			initialized = false;
+			Engine.Later (() => initialized = true);
+		}
 
 		public static bool IsReady () { return initialized; }
 

@@ -10,9 +10,9 @@ using System.Linq;
 namespace UnityEngine.Purchasing
 {
 	public enum ProductType { Consumable, NonConsumable }
-	public enum PurchaseProcessingResult { Complete, Pending }
-	public enum PurchaseFailureReason { PurchasingUnavailable, UserCancelled, PaymentDeclined, Unknown }
-	public enum InitializationFailureReason { PurchasingUnavailable, NoProductsAvailable, AppNotKnown }
+	public enum PurchaseProcessingResult { Complete }
+	public enum PurchaseFailureReason { PaymentDeclined }
+	public enum InitializationFailureReason { }
 
 	public static class AppleAppStore { public const string Name = "AppleAppStore"; }
 	public static class GooglePlay { public const string Name = "GooglePlay"; }

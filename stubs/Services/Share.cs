@@ -30,7 +30,7 @@ public class NativeShare
 
 public static class AndroidRuntimePermissions
 {
-	public enum Permission { Denied, Granted, ShouldAsk }
+	public enum Permission { Granted }
 
 	public static Permission RequestPermission (string permission) { return Permission.Granted; }
 }

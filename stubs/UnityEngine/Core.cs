@@ -15,7 +15,7 @@ namespace UnityEngine
 		public static float timeScale = 1;
 	}
 
-	public enum KeyCode { None, Escape }
+	public enum KeyCode { Escape }
 
 	/// <summary>Input for the current frame, set by the host before it runs the frame.</summary>
 	public static class Input
@@ -60,9 +60,9 @@ namespace UnityEngine
 		}
 	}
 
-	public enum RuntimePlatform { WindowsEditor, OSXPlayer, IPhonePlayer, Android, LinuxPlayer }
+	public enum RuntimePlatform { OSXPlayer, IPhonePlayer, Android, LinuxPlayer }
 
-	public enum NetworkReachability { NotReachable, ReachableViaCarrierDataNetwork, ReachableViaLocalAreaNetwork }
+	public enum NetworkReachability { NotReachable, ReachableViaLocalAreaNetwork }
 
 	public enum SystemLanguage { English, Korean }
 

@@ -28,7 +28,6 @@ namespace UnityEngine
 		public override bool Equals (object o) { return ReferenceEquals (this, o); }
 		public override int GetHashCode () { return base.GetHashCode (); }
 
-		public static void Destroy (Object o) { Engine.Destroy (o); }
 		public static void DontDestroyOnLoad (Object o) { Engine.KeepOnLoad (o); }
 
 		public static T Instantiate<T> (T original, Vector3 position, Quaternion rotation) where T : Object

@@ -31,11 +31,10 @@ namespace UnityEngine
 	public class BoxCollider : Collider
 	{
 		public Vector3 size = Vector3.one;
-		public Vector3 center;
 
 		internal override Bounds Bounds ()
 		{
-			Vector3 p = transform.TransformPoint (center), s = Vector3.Scale (transform.lossyScale, size);
+			Vector3 p = transform.position, s = Vector3.Scale (transform.lossyScale, size);
 			Vector3 half = new Vector3 (Math.Abs (s.x), Math.Abs (s.y), Math.Abs (s.z)) / 2;
 			return new Bounds { min = p - half, max = p + half };
 		}
@@ -44,10 +43,9 @@ namespace UnityEngine
 	[Flags]
 	public enum RigidbodyConstraints
 	{
-		None = 0,
 		FreezePositionX = 2, FreezePositionY = 4, FreezePositionZ = 8,
 		FreezeRotationX = 16, FreezeRotationY = 32, FreezeRotationZ = 64,
-		FreezePosition = 14, FreezeRotation = 112, FreezeAll = 126
+		FreezePosition = 14
 	}
 
 	public class Rigidbody : Component
