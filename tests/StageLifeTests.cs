@@ -31,9 +31,27 @@ public class StageLifeTests
 		m = Play.Enter (3);
 		Assert.DoesNotContain ("NormalMode_Start_3", Clips ("CameraObject").Played);
 
-		Play.ToStage (5);
+		m = Play.ToStage (5);
 		Assert.True (Engine.Find ("GoalOutArrow").GetComponent<Renderer> ().enabled);
 		Assert.Matches ("^[0-9]+M$", Host.Texts () ["GoalOutPoint"]);
+		Host.Hold ("InGameBack", 1.2f);
+		Host.Wait (2);
+		Assert.True (m.CameraObject.transform.position.x > 8);
+		Assert.Equal (m.PlayObject.transform.position.x - 1, m.CameraObject.transform.position.x, 2);
+
+		Play.ToMainPage ();
+		PlayerPrefs.SetInt ("TutorialCheck", 4);
+		Host.Tap ("Button_Halloween");
+		Assert.True (Host.WaitFor ("InGame"));
+		m = Play.Ready ();
+		Host.Hold ("InGameBack", 1.2f);
+		Host.Wait (1);
+		Assert.True (m.CameraObject.transform.position.x < -1);
+
+		m = Play.ToStage (20);
+		Host.Hold ("InGameBack", 1.2f);
+		Host.Wait (1);
+		Assert.True (m.CameraObject.transform.position.y > 5);
 	}
 
 	[Fact]
