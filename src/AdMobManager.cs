@@ -18,6 +18,8 @@ public class AdMobManager : MonoBehaviour {
     private void RequestInterstitialAd()
     {
         AdRequest request = new AdRequest.Builder().Build();
+		// An interstitial shows once; the shown one is released before the next is loaded.
+		if (interstitialAd != null) interstitialAd.Destroy();
 		interstitialAd = new InterstitialAd("YOUR_INTERSTITIAL_AD_UNIT_ID");
         interstitialAd.LoadAd(request);
     }
@@ -32,6 +34,7 @@ public class AdMobManager : MonoBehaviour {
 				if (interstitialAd.IsLoaded())
 				{
 					interstitialAd.Show();
+					RequestInterstitialAd();
 					
 					manager.AdTime = 0;
 					PlayerPrefs.SetFloat("AdTime" , 0);
@@ -64,6 +67,7 @@ public class AdMobManager : MonoBehaviour {
 		if (interstitialAd.IsLoaded())
 		{
 			interstitialAd.Show();
+			RequestInterstitialAd();
 			
 			StartCoroutine(TimeContorl(1f));
 			Time.timeScale = 0.5f;

@@ -684,10 +684,15 @@ public class GameManager : MonoBehaviour
         }
     }
 
+    // Gravity is a force, so it is added once per physics step, whatever the frame rate.
+    void FixedUpdate()
+    {
+        ObjectGravity();
+    }
+
     void Update()
     {
         PlayTimeCheck();
-        ObjectGravity();
 
         // Mouse button 0 also stands for a single touch on mobile. The ray is rebuilt before each
         // handler, so each raycast uses this frame's pointer position.

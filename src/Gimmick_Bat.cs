@@ -42,7 +42,7 @@ public class Gimmick_Bat : MonoBehaviour {
 		Bat.GetComponent<Renderer> ().material = BatList[Type];
 	}
 
-	void Update () {
+	void FixedUpdate () {
 		// MoveType 1 follows as soon as a shot is active. MoveType 2 waits until the ball has
 		// entered its collider.
 		if (MoveType == 1) {

@@ -12,10 +12,10 @@ public class Gimmick_Cat : MonoBehaviour {
 	
 
 	/// <summary>
-	/// After a one-time torque kick of 2000 at shot start, a torque of 5 is added every frame to
-	/// keep it turning.
+	/// After a one-time torque kick of 2000 at shot start, a torque of 5 is added every physics
+	/// step to keep it turning.
 	/// </summary>
-	void Update () {
+	void FixedUpdate () {
 		if (onoff == false) {
 			if (manager.ShotOnOff == true) {
 				onoff = true;

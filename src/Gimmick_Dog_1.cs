@@ -20,12 +20,12 @@ public class Gimmick_Dog_1 : MonoBehaviour {
 		manager = GameManager.Instance;
 	}
 	
-	// Update is called once per frame
-	void Update () {
+	// FixedUpdate is called once per physics step
+	void FixedUpdate () {
 		if (onoff == false) {
 			if (manager.ShotOnOff == true) {
 				onoff = true;
-				// The upward kick scales with manager.speed. Afterwards a constant -5 each frame
+				// The upward kick scales with manager.speed. Afterwards a constant -5 each step
 				// pulls the dog back down.
 				this.GetComponent<Rigidbody> ().AddForce (0, manager.speed * Jump, 0);
 				Plan.GetComponent<Animation> ().Play ();

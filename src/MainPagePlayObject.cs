@@ -61,7 +61,7 @@ public class MainPagePlayObject : MonoBehaviour {
 		CheckOnOff2 = false;
 	}
 	/// <summary>
-	/// Runs every frame while it is this object's turn, but CheckOnOff lets it respawn only once
+	/// Runs every physics step while it is this object's turn, but CheckOnOff lets it respawn only once
 	/// per turn. It drops in at a random x with its velocity cleared and a random spin.
 	/// </summary>
 	public void ObjectSetting()
@@ -75,14 +75,13 @@ public class MainPagePlayObject : MonoBehaviour {
 		}
 	}
 
-	void Update () 
+	void FixedUpdate () 
 	{	
 		if(SettingNumber == MainPageClass.ObjectNumber)
 		{
 			ObjectSetting();
 		}
-		// Extra downward pull each frame on top of gravity, so the fall speed depends on frame
-		// rate.
+		// Extra downward pull each physics step on top of gravity.
 		GetComponent<Rigidbody>().AddForce(0, -2,0);
 	
 	}

@@ -309,9 +309,9 @@ public class MoveSystem : MonoBehaviour
         SpeedStart = SpeedCheck;
     }
 
-    void Update()
+    void FixedUpdate()
     {
-        // While BoomOnOff is true, all movement stops and velocity is zeroed every frame. Torque
+        // While BoomOnOff is true, all movement stops and velocity is zeroed every step. Torque
         // is no longer added, but any existing angular velocity is left as is.
         if (GameManager.Instance.BoomSystemClass.BoomOnOff == false)
         {
@@ -323,7 +323,7 @@ public class MoveSystem : MonoBehaviour
             {
                 this.UpDownPlay();
             }
-            // MoveOnOff defaults to true, so velocity is rewritten every frame from LeftRigntMove
+            // MoveOnOff defaults to true, so velocity is rewritten every step from LeftRigntMove
             // and UpDownMove. Those values stay 0 unless a left-right or up-down pass has set
             // them.
             if (MoveOnOff == true)
@@ -344,7 +344,7 @@ public class MoveSystem : MonoBehaviour
     /// <summary>
     /// Spin eases linearly from SpeedStart to TurnSpeed over TimeCheck seconds. With a start of 600
     /// and TurnSpeed 15, it drops by 292.5 per second and reaches 15 after 2 s. Any undershoot is
-    /// clamped on the next frame.
+    /// clamped on the next step.
     /// </summary>
     void TurnObject()
     {
@@ -356,7 +356,7 @@ public class MoveSystem : MonoBehaviour
         {
             SpeedCheck = TurnSpeed;
         }
-        // Torque is added every frame, so it builds up angular velocity limited only by the
+        // Torque is added every physics step, so it builds up angular velocity limited only by the
         // Rigidbody's drag and max angular velocity. LeftRignt of 1 or -1 sets the direction.
         this.GetComponent<Rigidbody>().AddTorque(0, 0, SpeedCheck * LeftRignt);
     }
@@ -384,7 +384,7 @@ public class MoveSystem : MonoBehaviour
         }
 
         // At a limit, the object is snapped onto the edge and its direction flips, so an overshoot
-        // within one frame never carries past the end.
+        // within one step never carries past the end.
         if (transform.position.x <= LeftEnd)
         {
             transform.position = new Vector3(LeftEnd, transform.position.y, transform.position.z);
@@ -415,7 +415,7 @@ public class MoveSystem : MonoBehaviour
         }
 
         // Same clamp-and-reverse as the x axis. Here the direction is set before the check, so the
-        // flip takes effect on the next frame.
+        // flip takes effect on the next step.
         if (transform.position.y <= DownEnd)
         {
             transform.position = new Vector3(transform.position.x, DownEnd, transform.position.z);

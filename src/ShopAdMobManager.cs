@@ -77,6 +77,8 @@ public class ShopAdMobManager : MonoBehaviour {
     private void RequestInterstitialAd()
     {
         AdRequest request = new AdRequest.Builder().Build();
+		// The previous interstitial is released before a new one takes its place.
+		if (interstitialAd != null) interstitialAd.Destroy();
 		interstitialAd = new InterstitialAd("YOUR_INTERSTITIAL_AD_UNIT_ID");
         interstitialAd.LoadAd(request);
     }

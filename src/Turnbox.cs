@@ -18,7 +18,7 @@ public class Turnbox : MonoBehaviour
         SpeedStart = SpeedCheck;
     }
 
-    void Update()
+    void FixedUpdate()
     {
         if (TurnSpeed < SpeedCheck)
         {

@@ -192,11 +192,18 @@ public class StageLifeTests
 	[Fact]
 	public void DebugButtonsPauseCaptureAndCycleTheSpeed ()
 	{
-		Play.ToStage (2);
+		GameManager m = Play.ToStage (2);
+		Host.Hold ("InGameBack", 1.2f);
 		Host.Button ("Fire1");
 		Assert.Equal (0f, Time.timeScale);
+		Vector3 paused = m.PlayObject.GetComponent<Rigidbody> ().velocity;
+		Host.Wait (1);
 		Host.Button ("Fire1");
 		Assert.Equal (1f, Time.timeScale);
+		Host.Frames (1);
+		Vector3 resumed = m.PlayObject.GetComponent<Rigidbody> ().velocity;
+		Assert.Equal (paused.x, resumed.x, 3);
+		Assert.InRange (resumed.y, paused.y - 2, paused.y);
 		string[] before = Directory.GetFiles (".", "*.png");
 		Host.Button ("Fire2");
 		string shot = Directory.GetFiles (".", "*.png").Except (before).Single ();

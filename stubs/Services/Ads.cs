@@ -1,8 +1,8 @@
 // Stand-in for the ads SDKs (GoogleMobileAds.Api and UnityEngine.Advertisements). No ad network
-// is reached: an interstitial loads at once and showing it prints it. The rewarded video raises its
-// events in the SDK's order: loaded on the frame after LoadAd, as a network answers later; opening,
-// started, rewarded and closed on Show. Unity Ads is ready from the frame after Initialize and Show
-// answers Finished.
+// is reached: an interstitial loads at once, showing it prints it, and a shown or destroyed one is
+// spent. The rewarded video raises its events in the SDK's order: loaded on the frame after LoadAd,
+// as a network answers later; opening, started, rewarded and closed on Show. Unity Ads is ready
+// from the frame after Initialize and Show answers Finished.
 using System;
 using UnityEngine;
 
@@ -30,8 +30,11 @@ namespace GoogleMobileAds.Api
 
 		public bool IsLoaded () { return loaded; }
 
+		public void Destroy () { loaded = false; }
+
 		public void Show ()
 		{
+			loaded = false;
 			ShownCount++;
 			Debug.Log ("Interstitial ad shown: " + unitId);
 		}
