@@ -365,8 +365,12 @@ public class PigDogSystem : MonoBehaviour {
         manager.BgmSystemClass.BgemCheckSetting();
         yield return new WaitForSeconds(1.0f);
         // The saved event is cleared only after playback has started. If the level ends earlier,
-        // the same event plays again next time.
-        PlayerPrefs.SetInt("PigDogEvent", 0);
+        // the same event plays again next time. A milestone stored since then is kept for the next
+        // level.
+        if (PlayerPrefs.GetInt("PigDogEvent") == EventNumber)
+        {
+            PlayerPrefs.SetInt("PigDogEvent", 0);
+        }
         StartCoroutine(StartTextEvent(1.2f));
     }
 

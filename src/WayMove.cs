@@ -25,9 +25,9 @@ public class WayMove : MonoBehaviour {
 		// Horizontal: the object moves 0.8 of the camera's x offset, e.g. a camera that moved 10
 		// moves this 8.
 		transform.position=new Vector3 (StartPointx+((manager.CameraObject.transform.position.x-StartCameraPointx)*0.8f),transform.position.y, transform.position.z);
-		// Vertical follow only applies once the object is above its start height; it never moves
-		// down on its own from the start position.
-		if (StartPointY<transform.position.y) {
+		// Vertical follow only applies once the camera is above its start height, so the object
+		// never moves down from its start position.
+		if (StartCameraPointY<manager.CameraObject.transform.position.y) {
 			// Vertical motion tracks 0.9 of the camera's y offset.
 			transform.position=new Vector3 (transform.position.x, StartPointY+((manager.CameraObject.transform.position.y-StartCameraPointY)*0.9f), transform.position.z);
 		

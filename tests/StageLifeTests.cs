@@ -49,9 +49,11 @@ public class StageLifeTests
 		Assert.True (m.CameraObject.transform.position.x < -1);
 
 		m = Play.ToStage (20);
+		float back = Engine.Find ("WayMove").transform.position.y;
 		Host.Hold ("InGameBack", 1.2f);
 		Host.Wait (1);
 		Assert.True (m.CameraObject.transform.position.y > 5);
+		Assert.True (Engine.Find ("WayMove").transform.position.y > back + 4);
 	}
 
 	[Fact]
@@ -105,8 +107,11 @@ public class StageLifeTests
 		Host.Wait (4);
 		Assert.Equal ("Try the fly item!", Host.Texts () ["PigDogText"]);
 
+		PlayerPrefs.SetInt ("PigDogEvent", 54);
 		Play.Restart ();
 		Play.Enter (11);
+		Host.Wait (2);
+		Assert.Equal ("Boom! Your first blast.", Host.Texts () ["PigDogText"]);
 		Assert.Equal (157, PlayerPrefs.GetInt ("PigDogEvent"));
 	}
 
