@@ -1,8 +1,10 @@
 using UnityEngine;
+using System.Globalization;
 
 /// <summary>
 /// Builds a stage from a CSV text asset. Row 0 holds camera and PigDog settings, row 1 the launch
-/// path, row 2 the player object, and each later row one prop.
+/// path, row 2 the player object, and each later row one prop. Decimals are written with a dot
+/// and read the same whatever the device's language.
 /// </summary>
 public class LevelDesignSystem : MonoBehaviour {	
 
@@ -81,43 +83,43 @@ public class LevelDesignSystem : MonoBehaviour {
 							manager.CameraMode = int.Parse (LevelDate [0]);
 						}
 						if (LevelDate [1] != string.Empty) {
-							manager.CamerRightPoint = float.Parse (LevelDate [1]);
+							manager.CamerRightPoint = float.Parse (LevelDate [1], CultureInfo.InvariantCulture);
 						}
 						if (LevelDate [2] != string.Empty) {
-							manager.CamerLeftPoint = float.Parse (LevelDate [2]);
+							manager.CamerLeftPoint = float.Parse (LevelDate [2], CultureInfo.InvariantCulture);
 						}
 						if (LevelDate [3] != string.Empty) {
 							manager.CameraUpDownMode = int.Parse (LevelDate [3]);
 						}
 						if (LevelDate [4] != string.Empty) {
-							manager.CamerUpPoint = float.Parse (LevelDate [4]);
+							manager.CamerUpPoint = float.Parse (LevelDate [4], CultureInfo.InvariantCulture);
 						}
 						if (LevelDate [5] != string.Empty) {
-							manager.CamerDownPoint = float.Parse (LevelDate [5]);
+							manager.CamerDownPoint = float.Parse (LevelDate [5], CultureInfo.InvariantCulture);
 						}
 						if (LevelDate [6] != string.Empty) {
-							manager.PigDogSystemClass.PigDogPoint_X = float.Parse (LevelDate [6]);
+							manager.PigDogSystemClass.PigDogPoint_X = float.Parse (LevelDate [6], CultureInfo.InvariantCulture);
 						}
 						if (LevelDate [7] != string.Empty) {
-							manager.PigDogSystemClass.PigDogPoint_Y = float.Parse (LevelDate [7]);
+							manager.PigDogSystemClass.PigDogPoint_Y = float.Parse (LevelDate [7], CultureInfo.InvariantCulture);
 						}
 						if (LevelDate [8] != string.Empty) {
-							manager.PigDogSystemClass.PigDogScale = float.Parse (LevelDate [8]);
+							manager.PigDogSystemClass.PigDogScale = float.Parse (LevelDate [8], CultureInfo.InvariantCulture);
 						}
 					} else if (Number == 1) {
 						// Row 1 needs x, y, angle, uniform scale, angle-move flag, max up and down
 						// angles, angle speed and max speed. Turn speed in column 9 may be blank,
 						// but the column must exist.
-						manager.WayAllObject.transform.position = new Vector3 (float.Parse (LevelDate [0]), float.Parse (LevelDate [1]), manager.WayAllObject.transform.position.z);
-						manager.WayObject.transform.eulerAngles = new Vector3 (manager.WayObject.transform.eulerAngles.x, manager.WayObject.transform.eulerAngles.y, float.Parse (LevelDate [2]));
-						manager.WayAllObject.transform.localScale = new Vector3 (float.Parse (LevelDate [3]), float.Parse (LevelDate [3]), 1);
+						manager.WayAllObject.transform.position = new Vector3 (float.Parse (LevelDate [0], CultureInfo.InvariantCulture), float.Parse (LevelDate [1], CultureInfo.InvariantCulture), manager.WayAllObject.transform.position.z);
+						manager.WayObject.transform.eulerAngles = new Vector3 (manager.WayObject.transform.eulerAngles.x, manager.WayObject.transform.eulerAngles.y, float.Parse (LevelDate [2], CultureInfo.InvariantCulture));
+						manager.WayAllObject.transform.localScale = new Vector3 (float.Parse (LevelDate [3], CultureInfo.InvariantCulture), float.Parse (LevelDate [3], CultureInfo.InvariantCulture), 1);
 						manager.AngleMoveOnOff = int.Parse (LevelDate [4]);
-						manager.MaxUpAngle = float.Parse (LevelDate [5]);
-						manager.MaxDownAngle = float.Parse (LevelDate [6]);
-						manager.AngleMoveSpeed = float.Parse (LevelDate [7]);
-						manager.MaxSpeed = float.Parse (LevelDate [8]);
+						manager.MaxUpAngle = float.Parse (LevelDate [5], CultureInfo.InvariantCulture);
+						manager.MaxDownAngle = float.Parse (LevelDate [6], CultureInfo.InvariantCulture);
+						manager.AngleMoveSpeed = float.Parse (LevelDate [7], CultureInfo.InvariantCulture);
+						manager.MaxSpeed = float.Parse (LevelDate [8], CultureInfo.InvariantCulture);
 						if (LevelDate [9] != string.Empty) {
-							manager.TurnSpeed = float.Parse (LevelDate [9]);
+							manager.TurnSpeed = float.Parse (LevelDate [9], CultureInfo.InvariantCulture);
 						}
 					} else if (Number == 2) {
 						// Row 2, column 0 indexes PlayObjectList. The clone takes its name from
@@ -125,13 +127,13 @@ public class LevelDesignSystem : MonoBehaviour {
 						// plane.
 						manager.PlayObject = Instantiate (PlayObjectList [int.Parse (LevelDate [0])], PlayObjectList [int.Parse (LevelDate [0])].transform.position, PlayObjectList [int.Parse (LevelDate [0])].transform.rotation) as GameObject;
 						manager.PlayObject.name = LevelDate [1];
-						manager.PlayObject.transform.position = new Vector3 (float.Parse (LevelDate [2]), float.Parse (LevelDate [3]), manager.WayObject.transform.position.z);
-						manager.PlayObject.transform.eulerAngles = new Vector3 (manager.PlayObject.transform.eulerAngles.x, manager.PlayObject.transform.eulerAngles.y, float.Parse (LevelDate [4]));
-						manager.PlayObject.transform.localScale = new Vector3 (float.Parse (LevelDate [5]), float.Parse (LevelDate [5]), 1);						
+						manager.PlayObject.transform.position = new Vector3 (float.Parse (LevelDate [2], CultureInfo.InvariantCulture), float.Parse (LevelDate [3], CultureInfo.InvariantCulture), manager.WayObject.transform.position.z);
+						manager.PlayObject.transform.eulerAngles = new Vector3 (manager.PlayObject.transform.eulerAngles.x, manager.PlayObject.transform.eulerAngles.y, float.Parse (LevelDate [4], CultureInfo.InvariantCulture));
+						manager.PlayObject.transform.localScale = new Vector3 (float.Parse (LevelDate [5], CultureInfo.InvariantCulture), float.Parse (LevelDate [5], CultureInfo.InvariantCulture), 1);						
 						// The label shows column 6 exactly as written, followed by " Kg".
 						manager.PlayObjectKg.GetComponent<TextMesh> ().text = LevelDate [6] + " Kg";
-						manager.PlayObjectKg.transform.position = new Vector3 (float.Parse (LevelDate [7]), float.Parse (LevelDate [8]), manager.PlayObjectKg.transform.position.z);
-						manager.PlayObjectKg.transform.localScale = new Vector3 (float.Parse (LevelDate [9]), float.Parse (LevelDate [9]), 1);
+						manager.PlayObjectKg.transform.position = new Vector3 (float.Parse (LevelDate [7], CultureInfo.InvariantCulture), float.Parse (LevelDate [8], CultureInfo.InvariantCulture), manager.PlayObjectKg.transform.position.z);
+						manager.PlayObjectKg.transform.localScale = new Vector3 (float.Parse (LevelDate [9], CultureInfo.InvariantCulture), float.Parse (LevelDate [9], CultureInfo.InvariantCulture), 1);
 					} else if (Number > 2) {
 						// Prop rows are type, index, name, x, y, angle, scale x, scale y. The
 						// prefab's own z is kept.
@@ -140,9 +142,9 @@ public class LevelDesignSystem : MonoBehaviour {
 						// it.
 						GameObject Object_Save = Instantiate (ObjectSave, ObjectSave.transform.position, ObjectSave.transform.rotation) as GameObject;						
 						Object_Save.name = LevelDate [2];
-						Object_Save.transform.position = new Vector3 (float.Parse (LevelDate [3]), float.Parse (LevelDate [4]), Object_Save.transform.position.z);
-						Object_Save.transform.eulerAngles = new Vector3 (Object_Save.transform.eulerAngles.x, Object_Save.transform.eulerAngles.y, float.Parse (LevelDate [5]));
-						Object_Save.transform.localScale = new Vector3 (float.Parse (LevelDate [6]), float.Parse (LevelDate [7]), 1);
+						Object_Save.transform.position = new Vector3 (float.Parse (LevelDate [3], CultureInfo.InvariantCulture), float.Parse (LevelDate [4], CultureInfo.InvariantCulture), Object_Save.transform.position.z);
+						Object_Save.transform.eulerAngles = new Vector3 (Object_Save.transform.eulerAngles.x, Object_Save.transform.eulerAngles.y, float.Parse (LevelDate [5], CultureInfo.InvariantCulture));
+						Object_Save.transform.localScale = new Vector3 (float.Parse (LevelDate [6], CultureInfo.InvariantCulture), float.Parse (LevelDate [7], CultureInfo.InvariantCulture), 1);
 					}
 				}				
 			}

@@ -1,3 +1,4 @@
+using System.Globalization;
 using System.Linq;
 using UnityEngine;
 using Xunit;
@@ -14,9 +15,17 @@ public class InGameTests
 		PlayerPrefs.SetInt ("CostumeId", 1);
 		PlayerPrefs.SetInt ("MaxNormalModeStage", 5);
 		PlayerPrefs.SetInt ("NormalModeStage", 2);
-		Host.Tap ("Button_Normal");
-		Assert.True (Host.WaitFor ("InGame"));
-		GameManager m = Play.Ready ();
+		CultureInfo culture = CultureInfo.CurrentCulture;
+		CultureInfo.CurrentCulture = new CultureInfo ("de-DE");
+		GameManager m;
+		try {
+			Host.Tap ("Button_Normal");
+			Assert.True (Host.WaitFor ("InGame"));
+			m = Play.Ready ();
+		} finally {
+			CultureInfo.CurrentCulture = culture;
+		}
+		Assert.Equal (0.6f, m.PlayObject.transform.localScale.x);
 		Assert.Equal ("STAGE 2", Host.Texts () ["UI_Stage"]);
 		Assert.Equal (": 5", Host.Texts () ["BestStageCount"]);
 		Assert.Equal ("X 10", Host.Texts () ["JumpCountText"]);
