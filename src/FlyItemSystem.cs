@@ -96,6 +96,7 @@ public class FlyItemSystem : MonoBehaviour {
 			FlyOnOff = 0;
 			FlyItemCount -= 1;
 			PlayerPrefs.SetInt ("ItemFly", FlyItemCount);
+			ItemFlySound = 0.6f;
 			ItemFlyGameObject.GetComponent<Animation>().Play ("ItemFlyStart");
 			for (int a = 0; a <= FlyitemImage.Length - 1; a++) {
 				if(FlyitemImage[a].GetComponent<Renderer>() != null){
@@ -142,7 +143,7 @@ public class FlyItemSystem : MonoBehaviour {
 				ItemFlyMoveCount = Random.RandomRange(3,BestStageCount + 1);
 			}
 		}
-		if (a > 49 && manager.ModeStage != 1 && PlayerPrefs.GetInt ("FlyTurnCheck") > 1) {
+		else if (a > 49 && manager.ModeStage != 1 && PlayerPrefs.GetInt ("FlyTurnCheck") > 1) {
 			PlayerPrefs.SetInt("FlyTurnCheck",0);
 			ItemFlyMoveCount = 0;
 		}

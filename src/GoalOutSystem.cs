@@ -117,11 +117,11 @@ public class GoalOutSystem : MonoBehaviour {
 			transform.position = new Vector3(transform.position.x, GameManager.Instance.CameraObject.transform.position.y + 3, transform.position.z);
 			
 		// 가운데
-		}else if (GameManager.Instance.CameraObject.transform.position.y - GameManager.Instance.GoalObject.transform.position.y >= -2 & GameManager.Instance.CameraObject.transform.position.y - GameManager.Instance.GoalObject.transform.localPosition.y <= 5) {
+		}else if (GameManager.Instance.CameraObject.transform.position.y - GameManager.Instance.GoalObject.transform.position.y >= -2 & GameManager.Instance.CameraObject.transform.position.y - GameManager.Instance.GoalObject.transform.position.y <= 5) {
 			transform.position = new Vector3(transform.position.x, GameManager.Instance.GoalObject.transform.position.y + 1, transform.position.z);
 			
 		// 아래쪽
-		}else if (GameManager.Instance.CameraObject.transform.position.y - GameManager.Instance.GoalObject.transform.localPosition.y > 5) {
+		}else if (GameManager.Instance.CameraObject.transform.position.y - GameManager.Instance.GoalObject.transform.position.y > 5) {
 			transform.position = new Vector3(transform.position.x, GameManager.Instance.CameraObject.transform.position.y - 4, transform.position.z);
 		}
 
@@ -168,7 +168,7 @@ public class GoalOutSystem : MonoBehaviour {
 	public void GoalCameraOnOff () {
  
 		// 목표 위치
-		if (GameManager.Instance.CameraObject.transform.position.y - GameManager.Instance.GoalObject.transform.position.y < -7 || GameManager.Instance.CameraObject.transform.position.y - GameManager.Instance.GoalObject.transform.localPosition.y > 6 || GameManager.Instance.CameraObject.transform.position.x - GameManager.Instance.GoalObject.transform.position.x > 8 || GameManager.Instance.CameraObject.transform.position.x - GameManager.Instance.GoalObject.transform.position.x < -8) {
+		if (GameManager.Instance.CameraObject.transform.position.y - GameManager.Instance.GoalObject.transform.position.y < -7 || GameManager.Instance.CameraObject.transform.position.y - GameManager.Instance.GoalObject.transform.position.y > 6 || GameManager.Instance.CameraObject.transform.position.x - GameManager.Instance.GoalObject.transform.position.x > 8 || GameManager.Instance.CameraObject.transform.position.x - GameManager.Instance.GoalObject.transform.position.x < -8) {
 			
 			// 목표 모드 확인
 			if (GoalMode != 2) {

@@ -214,26 +214,29 @@ public class SoundSystem : MonoBehaviour {
 	StartCoroutine(DogSoundStoop(3));
 	}
 		/// <summary>
-		/// Cuts the dog sound after waitTime with two quick volume steps over 0.2 seconds; the
-		/// lowered volume stays for the next play.
+		/// Cuts the dog sound after waitTime with two quick volume steps over 0.2 seconds, then
+		/// restores the volume for the next play.
 		/// </summary>
 		IEnumerator DogSoundStoop(float waitTime){
+			float Volume = Gimmick_Dog.GetComponent<AudioSource>().volume;
 			yield return new WaitForSeconds(waitTime);
 			Gimmick_Dog.GetComponent<AudioSource>().volume=0.2f;
 			yield return new WaitForSeconds(0.1f);
 			Gimmick_Dog.GetComponent<AudioSource>().volume=0.1f;
 			yield return new WaitForSeconds(0.1f);
 			Gimmick_Dog.GetComponent<AudioSource>().Stop();
+			Gimmick_Dog.GetComponent<AudioSource>().volume=Volume;
 		}
 	public void Gimmick_CatEvent(){
 	Gimmick_Cat.GetComponent<AudioSource>().Play();
 	StartCoroutine(CatSoundStoop(4));
 	}
 		/// <summary>
-		/// Fades the cat sound over one second in 0.05 steps, leaving volume at 0.05 for the next
+		/// Fades the cat sound over one second in 0.05 steps, then restores the volume for the next
 		/// play.
 		/// </summary>
 		IEnumerator CatSoundStoop(float waitTime){
+			float Volume = Gimmick_Cat.GetComponent<AudioSource>().volume;
 			yield return new WaitForSeconds(waitTime);
 			Gimmick_Cat.GetComponent<AudioSource>().volume=0.25f;
 			yield return new WaitForSeconds(0.2f);
@@ -246,6 +249,7 @@ public class SoundSystem : MonoBehaviour {
 			Gimmick_Cat.GetComponent<AudioSource>().volume=0.05f;
 			yield return new WaitForSeconds(0.2f);
 			Gimmick_Cat.GetComponent<AudioSource>().Stop();
+			Gimmick_Cat.GetComponent<AudioSource>().volume=Volume;
 		}
 	
 		public void Gimmick_FishEvent(){
