@@ -12,16 +12,12 @@ public class SnsEndding : MonoBehaviour {
 	public bool Setting;
 	
 	/// <summary>
-	/// The coroutine finishes only at frame end, so the material here gets the texture from the
-	/// last capture, or none on the first call.
+	/// The capture finishes only at frame end, where the share button gets the new picture.
 	/// </summary>
 	public void ScreenshotSetting () {
 		
 		// 스크린샷 촬영 실행
 		StartCoroutine(UploadPNG());
-		
-		// 공유 버튼 이미지 설정
-		Button_Share.mainTexture = EnddingImage;
 	}
 	
 	/// <summary>
@@ -36,11 +32,16 @@ public class SnsEndding : MonoBehaviour {
 		// Create a texture the size of the screen, RGB24 format
 		int width = Screen.width; 
 		int height = Screen.height; 
+		// The previous capture is released before a new one replaces it.
+		if (EnddingImage) Destroy(EnddingImage);
 		EnddingImage  = new Texture2D( width, height, TextureFormat.RGB24, false );
 
 		// Read screen contents into the texture
 		EnddingImage.ReadPixels( new Rect(0, 0, Screen.width, Screen.height), 0, 0, false );
 		EnddingImage.Apply();
+
+		// 공유 버튼 이미지 설정
+		Button_Share.mainTexture = EnddingImage;
 	}
 
 	/// <summary>

@@ -58,6 +58,9 @@ public class EndingTests
 		Assert.Equal ("THE END\nThank you for playing!", Host.Texts () ["EndingTitle"]);
 		Assert.Contains ("ItemClear", Engine.Find ("ItemBoomClear").GetComponent<Animation> ().Played);
 
+		Texture picture = Engine.Find ("Button_Share").GetComponent<Renderer> ().material.mainTexture;
+		Assert.True (picture);
+		Assert.Equal (Screen.width, picture.width);
 		Host.Tap ("Button_Share");
 		string file = Path.Combine (Application.temporaryCachePath, "shared img.png");
 		byte[] png = File.ReadAllBytes (file);

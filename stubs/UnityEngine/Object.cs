@@ -30,6 +30,9 @@ namespace UnityEngine
 
 		public static void DontDestroyOnLoad (Object o) { Engine.KeepOnLoad (o); }
 
+		/// <summary>Releases a runtime asset such as a texture: it reads as destroyed from then on.</summary>
+		public static void Destroy (Object o) { o.destroyed = true; }
+
 		public static T Instantiate<T> (T original, Vector3 position, Quaternion rotation) where T : Object
 		{
 			return (T)(Object)Engine.Instantiate (original, position, rotation);
