@@ -137,14 +137,14 @@ public class AnalyticsSystem : MonoBehaviour
 
             if (PlayerPrefs.GetInt("CostumeId") <= 10)
             {
-                Analytics.CustomEvent("ItemCheck_Way", new Dictionary<string, object>
+                Analytics.CustomEvent("ItemCheck_Costume", new Dictionary<string, object>
             {
                 {"Costume_1~10" , PlayerPrefs.GetInt("CostumeId") }
             });
             }
             else if (PlayerPrefs.GetInt("CostumeId") <= 20)
             {
-                Analytics.CustomEvent("ItemCheck_Way", new Dictionary<string, object>
+                Analytics.CustomEvent("ItemCheck_Costume", new Dictionary<string, object>
             {
                 {"Costume_11~20" , PlayerPrefs.GetInt("CostumeId") }
                 });

@@ -173,6 +173,8 @@ public class InAppSystem : MonoBehaviour , IStoreListener
                     PlayerPrefs.SetInt("ItemFly", PlayerPrefs.GetInt("ItemFly") + 10);
                     PlayerPrefs.SetInt("CoinSetting", PlayerPrefs.GetInt("CoinSetting") + 399);
                     PlayerPrefs.SetInt("WayGet2", 1);
+                    // A grant marks its slot owned (1), so the way in use is marked equipped again.
+                    PlayerPrefs.SetInt("WayGet" + PlayerPrefs.GetInt("WayId"), 2);
                     PlayerPrefs.SetInt("Package_1", 1);
                     PlayerPrefs.SetInt("PackageGet0", 1);
                 }
@@ -193,6 +195,8 @@ public class InAppSystem : MonoBehaviour , IStoreListener
                     PlayerPrefs.SetInt("WayGet9", 1);
                     PlayerPrefs.SetInt("CostumeGet4", 1);
                     PlayerPrefs.SetInt("CostumeGet8", 1);
+                    PlayerPrefs.SetInt("WayGet" + PlayerPrefs.GetInt("WayId"), 2);
+                    PlayerPrefs.SetInt("CostumeGet" + PlayerPrefs.GetInt("CostumeId"), 2);
                     PlayerPrefs.SetInt("Package_2", 1);
                     PlayerPrefs.SetInt("PackageGet1", 1);
                 }
@@ -215,6 +219,8 @@ public class InAppSystem : MonoBehaviour , IStoreListener
                     PlayerPrefs.SetInt("CostumeGet2", 1);
                     PlayerPrefs.SetInt("CostumeGet7", 1);
                     PlayerPrefs.SetInt("CostumeGet9", 1);
+                    PlayerPrefs.SetInt("WayGet" + PlayerPrefs.GetInt("WayId"), 2);
+                    PlayerPrefs.SetInt("CostumeGet" + PlayerPrefs.GetInt("CostumeId"), 2);
                     PlayerPrefs.SetInt("Package_3", 1);
                     PlayerPrefs.SetInt("PackageGet2", 1);
                 }

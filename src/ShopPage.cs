@@ -240,8 +240,8 @@ public class ShopPage : MonoBehaviour {
 		if (Application.platform == RuntimePlatform.Android) 
 		{
 			// The hardware back key is only checked on Android. It starts the same fade-out as the
-			// on-screen back button.
-			if (Input.GetKeyDown(KeyCode.Escape)) 
+			// on-screen back button, once, under the same ButtonOnOff guard.
+			if (Input.GetKeyDown(KeyCode.Escape) && ButtonOnOff == true) 
 			{
 				ButtonOnOff = false;
 				StartCoroutine (FaidInEvent(0.5f));
@@ -931,7 +931,7 @@ public class ShopPage : MonoBehaviour {
 	{
 		if (Application.platform == RuntimePlatform.Android) 
 		{
-			if (Input.GetKeyDown(KeyCode.Escape)) 
+			if (Input.GetKeyDown(KeyCode.Escape) && ButtonOnOff == true) 
 			{
 				ButtonOnOff = false;
 				StartCoroutine (FaidInEvent(0.5f));
@@ -1168,6 +1168,11 @@ public class ShopPage : MonoBehaviour {
 			PlayerPrefs.SetInt ("Package_3",1);
 			break; 
 		}
+		// A grant marks its slot owned (1), so the way and costume in use are marked equipped again.
+		PlayerPrefs.SetInt ("WayGet" + WayId, 2);
+		Shop_WaySettingClass [WayId].WayGetTypeSetting ();
+		PlayerPrefs.SetInt ("CostumeGet" + CostumeId, 2);
+		Shop_CostumeSettingClass [CostumeId].CostumeGetTypeSetting ();
 
 		//-------Analytics-System-------
 		if (AnalyticsSystem.AnalyticsSystemClass) {

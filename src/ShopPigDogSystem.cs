@@ -191,7 +191,7 @@ public class ShopPigDogSystem : MonoBehaviour {
 			PlayerPrefs.SetInt ("Event_GuideButton_Package", 1);
 			EventNumber = 97;
 		} else {
-			EventNumber = Random.RandomRange (97, 101);
+			EventNumber = Random.RandomRange (98, 101);
 		}
 		ShopEventStart ();
 	}

@@ -37,7 +37,7 @@ public class ShopSoundSystem : MonoBehaviour {
 	public void PigDogVoiceEvent(){
 		// Rounding a float in 0 to 13 gives 0 to 13 inclusive, so PigDogVoiceSound needs 14 clips;
 		// 0 to 7 get the lower pitch band, 8 the widest, 9 to 13 a narrow high one.
-		var Ram = Mathf.RoundToInt(UnityEngine.Random.RandomRange(0,13));
+		var Ram = Mathf.RoundToInt(UnityEngine.Random.RandomRange(0f,13f));
 		if(Ram <= 7){
 		PitchPoint = UnityEngine.Random.RandomRange(1.5f,1.75f);
 		}else if(Ram == 8){

@@ -111,7 +111,7 @@ public class SoundSystem : MonoBehaviour {
 		public void PigDogVoiceEvent(){
 		// Same draw as the shop voice: 14 possible indices, with a lower pitch band for 0 to 7
 		// here.
-		var Random = Mathf.RoundToInt(UnityEngine.Random.RandomRange(0,13));
+		var Random = Mathf.RoundToInt(UnityEngine.Random.RandomRange(0f,13f));
 		if(Random <= 7){
 		PitchPoint = UnityEngine.Random.RandomRange(1.4f,1.7f);
 		}else if(Random == 8){

@@ -36,7 +36,7 @@ public class TextManager : MonoBehaviour {
 			MainMaterial = EnglishMaterial;
 			LanguageSetting = 0;
 		}
-		// Lines split only on '\n', so with Windows line endings each entry keeps a trailing '\r'.
-		stringlist = StrText.Split ('\n');
+		// Windows line endings are dropped before the split, so no entry keeps a trailing '\r'.
+		stringlist = StrText.Replace ("\r", "").Split ('\n');
 	}
 }

@@ -164,7 +164,7 @@ public static class InGameScene
 		s.manager = m;
 		foreach (System.Reflection.FieldInfo f in typeof(SoundSystem).GetFields ()) {
 			if (f.FieldType == typeof(GameObject)) f.SetValue (s, Kit.Sound (f.Name, s.transform));
-			if (f.FieldType == typeof(AudioClip[])) f.SetValue (s, Enumerable.Range (0, 13).Select (i => new AudioClip { name = f.Name + i }).ToArray ());
+			if (f.FieldType == typeof(AudioClip[])) f.SetValue (s, Enumerable.Range (0, 14).Select (i => new AudioClip { name = f.Name + i }).ToArray ());
 		}
 		return s;
 	}

@@ -83,7 +83,7 @@ public static class ShopScene
 		s.PigDogVoice = Kit.Sound ("PigDogVoice", s.transform);
 		s.ItemGet = Kit.Sound ("ItemGet", s.transform);
 		s.ItemGet_Coin = Kit.Sound ("ItemGet_Coin", s.transform);
-		s.PigDogVoiceSound = Enumerable.Range (0, 13).Select (i => new AudioClip { name = "Voice" + i }).ToArray ();
+		s.PigDogVoiceSound = Enumerable.Range (0, 14).Select (i => new AudioClip { name = "Voice" + i }).ToArray ();
 		return s;
 	}
 
