@@ -61,8 +61,8 @@ public class MainPagePlayObject : MonoBehaviour {
 		CheckOnOff2 = false;
 	}
 	/// <summary>
-	/// Runs every physics step while it is this object's turn, but CheckOnOff lets it respawn only once
-	/// per turn. It drops in at a random x with its velocity cleared and a random spin.
+	/// Runs every physics step while it is this object's turn, but CheckOnOff lets it respawn only
+	/// once per turn. It drops in at a random x with its velocity cleared and a random spin.
 	/// </summary>
 	public void ObjectSetting()
 	{
