@@ -20,7 +20,7 @@ public class CostumeSetting : MonoBehaviour {
 		switch (CostumeId) {
 		case 1:
 			// CostumeIdObject is indexed from id 1, so slot 0 holds costume 1's prefab.
-			Effsetting=Instantiate (CostumeIdObject[CostumeId-1],transform.position,CostumeIdObject[CostumeId-1].transform.rotation)as GameObject;
+			Effsetting=Instantiate (CostumeIdObject[CostumeId-1],transform.position,CostumeIdObject[CostumeId-1].transform.rotation);
 			// Some costumes attach to PigDog and others to PigDogObject; the offsets and scales
 			// are local to whichever parent is used.
 			Effsetting.transform.parent=GameManager.Instance.PigDogSystemClass.PigDog.transform;
@@ -29,7 +29,7 @@ public class CostumeSetting : MonoBehaviour {
 
 			break;
 		case 2:
-			Effsetting=Instantiate (CostumeIdObject[CostumeId-1],transform.position,CostumeIdObject[CostumeId-1].transform.rotation)as GameObject;
+			Effsetting=Instantiate (CostumeIdObject[CostumeId-1],transform.position,CostumeIdObject[CostumeId-1].transform.rotation);
 			// This costume is parented to the main camera at depth 21, so it stays on screen
 			// instead of moving with the character.
 			Effsetting.transform.parent=GameManager.Instance.MainCamera.transform;
@@ -41,14 +41,14 @@ public class CostumeSetting : MonoBehaviour {
 			
 			break;
 		case 3:
-			Effsetting=Instantiate (CostumeIdObject[CostumeId-1],transform.position,CostumeIdObject[CostumeId-1].transform.rotation)as GameObject;
+			Effsetting=Instantiate (CostumeIdObject[CostumeId-1],transform.position,CostumeIdObject[CostumeId-1].transform.rotation);
 			Effsetting.transform.parent=GameManager.Instance.PigDogSystemClass.PigDogObject.transform;
 			Effsetting.transform.localPosition=new Vector3 (-0.86f,0.34f,0.4f);
 			Effsetting.transform.localScale=new Vector3 (1f,1f,1f);
 			
 			break;
 		case 4:
-			Effsetting=Instantiate (CostumeIdObject[CostumeId-1],transform.position,CostumeIdObject[CostumeId-1].transform.rotation)as GameObject;
+			Effsetting=Instantiate (CostumeIdObject[CostumeId-1],transform.position,CostumeIdObject[CostumeId-1].transform.rotation);
 			Effsetting.transform.parent=GameManager.Instance.PigDogSystemClass.PigDog.transform;
 			Effsetting.transform.localPosition=new Vector3 (0,0,0);
 			Effsetting.transform.localScale=new Vector3 (1.2f,1.2f,1f);
@@ -56,42 +56,42 @@ public class CostumeSetting : MonoBehaviour {
 			
 			break;
 		case 5:
-			Effsetting=Instantiate (CostumeIdObject[CostumeId-1],transform.position,CostumeIdObject[CostumeId-1].transform.rotation)as GameObject;
+			Effsetting=Instantiate (CostumeIdObject[CostumeId-1],transform.position,CostumeIdObject[CostumeId-1].transform.rotation);
 			Effsetting.transform.parent=GameManager.Instance.PigDogSystemClass.PigDogObject.transform;
 			Effsetting.transform.localPosition=new Vector3 (0f,0,0);
 			Effsetting.transform.localScale=new Vector3 (1f,1f,1f);
 			
 			break;
 		case 6:
-			Effsetting=Instantiate (CostumeIdObject[CostumeId-1],transform.position,CostumeIdObject[CostumeId-1].transform.rotation)as GameObject;
+			Effsetting=Instantiate (CostumeIdObject[CostumeId-1],transform.position,CostumeIdObject[CostumeId-1].transform.rotation);
 			Effsetting.transform.parent=GameManager.Instance.PigDogSystemClass.PigDogObject.transform;
 			Effsetting.transform.localPosition=new Vector3 (0,0,-0.18f);
 			Effsetting.transform.localScale=new Vector3 (1,1,1);
 
 			break;
 		case 7:
-			Effsetting=Instantiate (CostumeIdObject[CostumeId-1],transform.position,CostumeIdObject[CostumeId-1].transform.rotation)as GameObject;
+			Effsetting=Instantiate (CostumeIdObject[CostumeId-1],transform.position,CostumeIdObject[CostumeId-1].transform.rotation);
 			Effsetting.transform.parent=GameManager.Instance.PigDogSystemClass.PigDogObject.transform;
 			Effsetting.transform.localPosition=new Vector3 (0,0,0);
 			Effsetting.transform.localScale=new Vector3 (1,1,1);
 			
 			break;
 		case 8:
-			Effsetting=Instantiate (CostumeIdObject[CostumeId-1],transform.position,CostumeIdObject[CostumeId-1].transform.rotation)as GameObject;
+			Effsetting=Instantiate (CostumeIdObject[CostumeId-1],transform.position,CostumeIdObject[CostumeId-1].transform.rotation);
 			Effsetting.transform.parent=GameManager.Instance.PigDogSystemClass.PigDog.transform;
 			Effsetting.transform.localPosition=new Vector3 (0,0,0);
 			Effsetting.transform.localScale=new Vector3 (1,1,1);
 			
 			break;
 		case 9:
-			Effsetting=Instantiate (CostumeIdObject[CostumeId-1],transform.position,CostumeIdObject[CostumeId-1].transform.rotation)as GameObject;
+			Effsetting=Instantiate (CostumeIdObject[CostumeId-1],transform.position,CostumeIdObject[CostumeId-1].transform.rotation);
 			Effsetting.transform.parent=GameManager.Instance.PigDogSystemClass.PigDog.transform;
 			Effsetting.transform.localPosition=new Vector3 (0,-0.04f,0);
 			Effsetting.transform.localScale=new Vector3 (1.2f,1.2f,1);
 			
 			break;
 		case 10:
-			Effsetting=Instantiate (CostumeIdObject[CostumeId-1],transform.position,CostumeIdObject[CostumeId-1].transform.rotation)as GameObject;
+			Effsetting=Instantiate (CostumeIdObject[CostumeId-1],transform.position,CostumeIdObject[CostumeId-1].transform.rotation);
 			Effsetting.transform.parent=GameManager.Instance.PigDogSystemClass.PigDog.transform;
 			Effsetting.transform.localPosition=new Vector3 (0,0,0.5f);
 			Effsetting.transform.localScale=new Vector3 (1,1,1);
@@ -101,7 +101,7 @@ public class CostumeSetting : MonoBehaviour {
 			
 			
 		case 11:
-			Effsetting=Instantiate (CostumeIdObject[CostumeId-1],transform.position,CostumeIdObject[CostumeId-1].transform.rotation)as GameObject;
+			Effsetting=Instantiate (CostumeIdObject[CostumeId-1],transform.position,CostumeIdObject[CostumeId-1].transform.rotation);
 			Effsetting.transform.parent=GameManager.Instance.PigDogSystemClass.PigDog.transform;
 			Effsetting.transform.localPosition=new Vector3 (0,0,0);
 			Effsetting.transform.localScale=new Vector3 (1,1,1);
@@ -109,7 +109,7 @@ public class CostumeSetting : MonoBehaviour {
 			break;
 			
 		case 12:
-			Effsetting=Instantiate (CostumeIdObject[CostumeId-1],transform.position,CostumeIdObject[CostumeId-1].transform.rotation)as GameObject;
+			Effsetting=Instantiate (CostumeIdObject[CostumeId-1],transform.position,CostumeIdObject[CostumeId-1].transform.rotation);
 			Effsetting.transform.parent=GameManager.Instance.PigDogSystemClass.PigDogObject.transform;
 			Effsetting.transform.localPosition=new Vector3 (0,0,0);
 			Effsetting.transform.localScale=new Vector3 (1,1,1);
@@ -117,7 +117,7 @@ public class CostumeSetting : MonoBehaviour {
 			
 			break;
 		case 13:
-			Effsetting=Instantiate (CostumeIdObject[CostumeId-1],transform.position,CostumeIdObject[CostumeId-1].transform.rotation)as GameObject;
+			Effsetting=Instantiate (CostumeIdObject[CostumeId-1],transform.position,CostumeIdObject[CostumeId-1].transform.rotation);
 			Effsetting.transform.parent=GameManager.Instance.PigDogSystemClass.PigDogObject.transform;
 			Effsetting.transform.localPosition=new Vector3 (0,0,0);
 			Effsetting.transform.localScale=new Vector3 (1,1,1);
@@ -130,7 +130,7 @@ public class CostumeSetting : MonoBehaviour {
 			
 			
 		case 14:
-			Effsetting=Instantiate (CostumeIdObject[CostumeId-1],transform.position,CostumeIdObject[CostumeId-1].transform.rotation)as GameObject;
+			Effsetting=Instantiate (CostumeIdObject[CostumeId-1],transform.position,CostumeIdObject[CostumeId-1].transform.rotation);
 			Effsetting.transform.parent=GameManager.Instance.PigDogSystemClass.PigDog.transform;
 			Effsetting.transform.localPosition=new Vector3 (0,0,0);
 			Effsetting.transform.localScale=new Vector3 (1,1,1);

@@ -125,7 +125,7 @@ public class LevelDesignSystem : MonoBehaviour {
 						// Row 2, column 0 indexes PlayObjectList. The clone takes its name from
 						// column 1 and its z from WayObject, so it sits on the launch path's
 						// plane.
-						manager.PlayObject = Instantiate (PlayObjectList [int.Parse (LevelDate [0])], PlayObjectList [int.Parse (LevelDate [0])].transform.position, PlayObjectList [int.Parse (LevelDate [0])].transform.rotation) as GameObject;
+						manager.PlayObject = Instantiate (PlayObjectList [int.Parse (LevelDate [0])], PlayObjectList [int.Parse (LevelDate [0])].transform.position, PlayObjectList [int.Parse (LevelDate [0])].transform.rotation);
 						manager.PlayObject.name = LevelDate [1];
 						manager.PlayObject.transform.position = new Vector3 (float.Parse (LevelDate [2], CultureInfo.InvariantCulture), float.Parse (LevelDate [3], CultureInfo.InvariantCulture), manager.WayObject.transform.position.z);
 						manager.PlayObject.transform.eulerAngles = new Vector3 (manager.PlayObject.transform.eulerAngles.x, manager.PlayObject.transform.eulerAngles.y, float.Parse (LevelDate [4], CultureInfo.InvariantCulture));
@@ -140,7 +140,7 @@ public class LevelDesignSystem : MonoBehaviour {
 						ObjcetSetting ();
 						// A type code outside 1-6 leaves ObjectSave as the previous prop row set
 						// it.
-						GameObject Object_Save = Instantiate (ObjectSave, ObjectSave.transform.position, ObjectSave.transform.rotation) as GameObject;						
+						GameObject Object_Save = Instantiate (ObjectSave, ObjectSave.transform.position, ObjectSave.transform.rotation);						
 						Object_Save.name = LevelDate [2];
 						Object_Save.transform.position = new Vector3 (float.Parse (LevelDate [3], CultureInfo.InvariantCulture), float.Parse (LevelDate [4], CultureInfo.InvariantCulture), Object_Save.transform.position.z);
 						Object_Save.transform.eulerAngles = new Vector3 (Object_Save.transform.eulerAngles.x, Object_Save.transform.eulerAngles.y, float.Parse (LevelDate [5], CultureInfo.InvariantCulture));

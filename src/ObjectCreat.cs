@@ -81,7 +81,7 @@ public class ObjectCreat : MonoBehaviour
         // object.
         for(int i=0;i<=2;i++)
         { //나타나는 순서를 보고 오브젝트 정렬 순서 정할 수 있음
-            GameObject obj = (GameObject)Instantiate(PlayObject[CreatSetting[i]], StartObject[i].transform.position, StartObject[i].transform.rotation); //게임오브젝트 obj를 스테이지 생성 pos(A,B,C) 포지션으로 생성
+            GameObject obj = Instantiate(PlayObject[CreatSetting[i]], StartObject[i].transform.position, StartObject[i].transform.rotation); //게임오브젝트 obj를 스테이지 생성 pos(A,B,C) 포지션으로 생성
             // Spawned objects are named "0", "1" and "2" by spawn slot, not by PlayObject index.
             obj.name = i.ToString();
 

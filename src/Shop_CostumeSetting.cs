@@ -94,7 +94,7 @@ public class Shop_CostumeSetting : MonoBehaviour {
 			BuyButton[1].GetComponent<Renderer>().material=ButtonType[1];
 			BuyButton[2].GetComponent<Renderer>().enabled=true;
 			// The price is stored in hundredths; e.g. 99 shows as "0.99".
-			BuyButton[2].GetComponent<TextMesh>().text=((float)CostumeCoin*0.01f).ToString("N2");
+			BuyButton[2].GetComponent<TextMesh>().text=(CostumeCoin*0.01f).ToString("N2");
 			
 		}else if(BuyType==2){
 			BuyButton[0].GetComponent<Collider>().enabled=true;

@@ -108,7 +108,7 @@ public class Shop_WaySetting : MonoBehaviour {
 			BuyButton[2].GetComponent<Renderer>().enabled=true;
 			// The price is stored in hundredths; e.g. 120 shows as "1.20". Formatting follows the
 			// current culture.
-			BuyButton[2].GetComponent<TextMesh>().text=((float)WayCoin*0.01f).ToString("N2");
+			BuyButton[2].GetComponent<TextMesh>().text=(WayCoin*0.01f).ToString("N2");
 		
 		}else if(WayBuyType==2){
 			BuyButton[0].GetComponent<Collider>().enabled=true;

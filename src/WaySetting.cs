@@ -42,21 +42,21 @@ public class WaySetting : MonoBehaviour {
 			GameManager.Instance.SpeedPlus=10f;
 			// Camera-parented effects stay fixed on screen; those parented to PlayObject follow
 			// the player.
-			Effsetting=Instantiate (WayEventObject[WayId-1],transform.position,WayEventObject[WayId-1].transform.rotation)as GameObject;
+			Effsetting=Instantiate (WayEventObject[WayId-1],transform.position,WayEventObject[WayId-1].transform.rotation);
 			Effsetting.transform.parent=GameManager.Instance.CameraObject.transform;
 			Effsetting.transform.localPosition=new Vector3 (0,4.7f,4.8f);
 			break;
 		case 2:
 			GameManager.Instance.TurnType=4;		
 			GameManager.Instance.SpeedPlus=-3f;
-			Effsetting=Instantiate (WayEventObject[WayId-1],transform.position,WayEventObject[WayId-1].transform.rotation)as GameObject;
+			Effsetting=Instantiate (WayEventObject[WayId-1],transform.position,WayEventObject[WayId-1].transform.rotation);
 			Effsetting.transform.parent=GameManager.Instance.PlayObject.transform;
 			Effsetting.transform.localPosition=new Vector3 (0,0f,0);
 			break;
 		case 3:
 			GameManager.Instance.TurnType=2;		
 			GameManager.Instance.SpeedPlus=5f;
-			Effsetting=Instantiate (WayEventObject[WayId-1],transform.position,WayEventObject[WayId-1].transform.rotation)as GameObject;
+			Effsetting=Instantiate (WayEventObject[WayId-1],transform.position,WayEventObject[WayId-1].transform.rotation);
 			Effsetting.transform.parent=GameManager.Instance.CameraObject.transform;
 			// The tilt is applied in world space before the local position is set, and it differs
 			// every run.
@@ -67,14 +67,14 @@ public class WaySetting : MonoBehaviour {
 		case 4:
 			GameManager.Instance.TurnType=4;		
 			GameManager.Instance.SpeedPlus=2f;
-			Effsetting=Instantiate (WayEventObject[WayId-1],transform.position,WayEventObject[WayId-1].transform.rotation)as GameObject;
+			Effsetting=Instantiate (WayEventObject[WayId-1],transform.position,WayEventObject[WayId-1].transform.rotation);
 			Effsetting.transform.parent=GameManager.Instance.CameraObject.transform;
 			Effsetting.transform.localPosition=new Vector3 (0,0,0);
 			break;
 		case 5:
 			GameManager.Instance.TurnType=2;		
 			GameManager.Instance.SpeedPlus=-1f;
-			Effsetting=Instantiate (WayEventObject[WayId-1],transform.position,WayEventObject[WayId-1].transform.rotation)as GameObject;
+			Effsetting=Instantiate (WayEventObject[WayId-1],transform.position,WayEventObject[WayId-1].transform.rotation);
 			Effsetting.transform.parent=GameManager.Instance.CameraObject.transform;
 			// A random offset places this effect at a different spot in view each run.
 			Effsetting.transform.localPosition=new Vector3 (Random.RandomRange(-9,9),Random.RandomRange(-1f,0.5f),0);
@@ -82,14 +82,14 @@ public class WaySetting : MonoBehaviour {
 		case 6:
 			GameManager.Instance.TurnType=4;		
 			GameManager.Instance.SpeedPlus=4f;
-			Effsetting=Instantiate (WayEventObject[WayId-1],transform.position,WayEventObject[WayId-1].transform.rotation)as GameObject;
+			Effsetting=Instantiate (WayEventObject[WayId-1],transform.position,WayEventObject[WayId-1].transform.rotation);
 			Effsetting.transform.parent=GameManager.Instance.PlayObject.transform;
 			Effsetting.transform.localPosition=new Vector3 (0,0,0);
 			break;
 		case 7:
 			GameManager.Instance.TurnType=0;	
 			GameManager.Instance.SpeedPlus=-2;
-				Effsetting=Instantiate (WayEventObject[WayId-1],transform.position,WayEventObject[WayId-1].transform.rotation)as GameObject;
+				Effsetting=Instantiate (WayEventObject[WayId-1],transform.position,WayEventObject[WayId-1].transform.rotation);
 				Effsetting.transform.parent=GameManager.Instance.CameraObject.transform;
 			Effsetting.transform.eulerAngles=new Vector3(0,0,Random.RandomRange(-51,51));
 				Effsetting.transform.localPosition=new Vector3 (0,0,0);
@@ -97,7 +97,7 @@ public class WaySetting : MonoBehaviour {
 		case 8:
 			GameManager.Instance.TurnType=4;		
 			GameManager.Instance.SpeedPlus=5f;
-			Effsetting=Instantiate (WayEventObject[WayId-1],transform.position,WayEventObject[WayId-1].transform.rotation)as GameObject;
+			Effsetting=Instantiate (WayEventObject[WayId-1],transform.position,WayEventObject[WayId-1].transform.rotation);
 			Effsetting.transform.parent=GameManager.Instance.CameraObject.transform;
 			Effsetting.transform.eulerAngles=new Vector3(0,0,Random.RandomRange(-30,30));
 			Effsetting.transform.localPosition=new Vector3 (0,0,0);
@@ -105,7 +105,7 @@ public class WaySetting : MonoBehaviour {
 		case 9:
 			GameManager.Instance.TurnType=2;		
 			GameManager.Instance.SpeedPlus=3f;
-			Effsetting=Instantiate (WayEventObject[WayId-1],transform.position,WayEventObject[WayId-1].transform.rotation)as GameObject;
+			Effsetting=Instantiate (WayEventObject[WayId-1],transform.position,WayEventObject[WayId-1].transform.rotation);
 			Effsetting.transform.parent=GameManager.Instance.PlayObject.transform;
 			Effsetting.transform.localPosition=new Vector3 (0,0,0);
 			break;	
@@ -113,35 +113,35 @@ public class WaySetting : MonoBehaviour {
 		case 10:
 			GameManager.Instance.TurnType=1;		
 			GameManager.Instance.SpeedPlus=7f;
-			Effsetting=Instantiate (WayEventObject[WayId-1],transform.position,WayEventObject[WayId-1].transform.rotation)as GameObject;
+			Effsetting=Instantiate (WayEventObject[WayId-1],transform.position,WayEventObject[WayId-1].transform.rotation);
 			Effsetting.transform.parent=GameManager.Instance.CameraObject.transform;
 			Effsetting.transform.localPosition=new Vector3 (0,0,0);
 			break;	
 		case 11:
 			GameManager.Instance.TurnType=0;		
 			GameManager.Instance.SpeedPlus=-4f;
-			Effsetting=Instantiate (WayEventObject[WayId-1],transform.position,WayEventObject[WayId-1].transform.rotation)as GameObject;
+			Effsetting=Instantiate (WayEventObject[WayId-1],transform.position,WayEventObject[WayId-1].transform.rotation);
 			Effsetting.transform.parent=GameManager.Instance.CameraObject.transform;
 			Effsetting.transform.localPosition=new Vector3 (0,0,0);
 			break;
 		case 12:
 			GameManager.Instance.TurnType=3;		
 			GameManager.Instance.SpeedPlus=4f;
-			Effsetting=Instantiate (WayEventObject[WayId-1],transform.position,WayEventObject[WayId-1].transform.rotation)as GameObject;
+			Effsetting=Instantiate (WayEventObject[WayId-1],transform.position,WayEventObject[WayId-1].transform.rotation);
 			Effsetting.transform.parent=GameManager.Instance.CameraObject.transform;
 			Effsetting.transform.localPosition=new Vector3 (0,0,0);			break;
 			
 		case 13:
 			GameManager.Instance.TurnType=0;		
 			GameManager.Instance.SpeedPlus=5f;
-			Effsetting=Instantiate (WayEventObject[WayId-1],transform.position,WayEventObject[WayId-1].transform.rotation)as GameObject;
+			Effsetting=Instantiate (WayEventObject[WayId-1],transform.position,WayEventObject[WayId-1].transform.rotation);
 			Effsetting.transform.parent=GameManager.Instance.PlayObject.transform;
 			Effsetting.transform.localPosition=new Vector3 (0,0,0);			break;
 			
 		case 14:
 			GameManager.Instance.TurnType=4;		
 			GameManager.Instance.SpeedPlus=11f;
-			Effsetting=Instantiate (WayEventObject[WayId-1],transform.position,WayEventObject[WayId-1].transform.rotation)as GameObject;
+			Effsetting=Instantiate (WayEventObject[WayId-1],transform.position,WayEventObject[WayId-1].transform.rotation);
 			Effsetting.transform.parent=GameManager.Instance.CameraObject.transform;
 			Effsetting.transform.localPosition=new Vector3 (0,4.7f,4.8f);
 			break;

@@ -64,7 +64,7 @@ public class WeatherSystem : MonoBehaviour {
 			case 0:
 	 
 				// 비 오브젝트 생성
-				Effsetting = Instantiate(RainObject, transform.position, transform.rotation) as GameObject;
+				Effsetting = Instantiate(RainObject, transform.position, transform.rotation);
  
 				// 오브젝트 부모 설정
 				Effsetting.transform.parent = GameManager.Instance.CameraObject.transform;
@@ -82,7 +82,7 @@ public class WeatherSystem : MonoBehaviour {
 			case 1:
 
 				// 태양 오브젝트 생성
-				Effsetting = Instantiate(SunObject, transform.position, transform.rotation) as GameObject;
+				Effsetting = Instantiate(SunObject, transform.position, transform.rotation);
  
 				// 오브젝트 배치 설정
 				Effsetting.transform.localPosition = new Vector3(Random.RandomRange(-6, 7), Random.RandomRange(4, 6), 6f);
@@ -94,13 +94,13 @@ public class WeatherSystem : MonoBehaviour {
 			case 2:
  
 				// 달 오브젝트 생성
-				Effsetting = Instantiate(MoonObject, transform.position, transform.rotation) as GameObject;
+				Effsetting = Instantiate(MoonObject, transform.position, transform.rotation);
  
 				// 오브젝트 배치 설정
 				Effsetting.transform.localPosition = new Vector3(Random.RandomRange(-6, 7), Random.RandomRange(2, 6), 5f);
 				
 				// 별 오브젝트 생성
-				Effsetting = Instantiate(StarObject, transform.position, transform.rotation) as GameObject;
+				Effsetting = Instantiate(StarObject, transform.position, transform.rotation);
 
 				// 오브젝트 부모 설정
 				Effsetting.transform.parent = GameManager.Instance.CameraObject.transform;
