@@ -118,7 +118,7 @@ public class BoomSystem : MonoBehaviour {
 	IEnumerator ReStart(float waitTime){
 		yield return new WaitForSeconds(waitTime);
 		manager.FiadEvent ();
-		manager.SceneMoveClass.SceneMoveEvent (Application.loadedLevelName.ToString ());
+		manager.SceneMoveClass.SceneMoveEvent (Application.loadedLevelName);
     }
 
 	/// <summary>

@@ -38,11 +38,11 @@ public class DayGiftSetting : MonoBehaviour {
 				// immediately.
 				if(PlayerPrefs.GetString("yyyyset") == string.Empty)
 				{
-					DayDate[0] = float.Parse(System.DateTime.Now.ToString("yyyy").ToString());
-					DayDate[1] = float.Parse(System.DateTime.Now.ToString("MM").ToString());
+					DayDate[0] = float.Parse(System.DateTime.Now.ToString("yyyy"));
+					DayDate[1] = float.Parse(System.DateTime.Now.ToString("MM"));
 					// Day 1 becomes day 0 here; the comparison in step 2 still works since only
 					// "less than" is tested.
-					DayDate[2] = float.Parse(System.DateTime.Now.ToString("dd").ToString()) - 1;
+					DayDate[2] = float.Parse(System.DateTime.Now.ToString("dd")) - 1;
 				}
 				else
 				{
@@ -52,9 +52,9 @@ public class DayGiftSetting : MonoBehaviour {
 				}
 				break;
 				case 1:
-				PlayerPrefs.SetString("yyyyset" , System.DateTime.Now.ToString("yyyy").ToString());
-				PlayerPrefs.SetString("mmset" , System.DateTime.Now.ToString("MM").ToString());
-				PlayerPrefs.SetString("ddset" , System.DateTime.Now.ToString("dd").ToString());
+				PlayerPrefs.SetString("yyyyset" , System.DateTime.Now.ToString("yyyy"));
+				PlayerPrefs.SetString("mmset" , System.DateTime.Now.ToString("MM"));
+				PlayerPrefs.SetString("ddset" , System.DateTime.Now.ToString("dd"));
 				break;
 				
 				case 2:
@@ -63,15 +63,15 @@ public class DayGiftSetting : MonoBehaviour {
 				{
 					// Checks fall through year, then month, then day; any earlier part grants the
 					// gift.
-					if(DayDate[0] < float.Parse(System.DateTime.Now.ToString("yyyy").ToString()))
+					if(DayDate[0] < float.Parse(System.DateTime.Now.ToString("yyyy")))
 					{
 						DayGiftEvent();
 					}
-					else if(DayDate[1] < float.Parse(System.DateTime.Now.ToString("MM").ToString()) )
+					else if(DayDate[1] < float.Parse(System.DateTime.Now.ToString("MM")) )
 					{
 						DayGiftEvent();
 					}
-					else if(DayDate[2] < float.Parse(System.DateTime.Now.ToString("dd").ToString()) )
+					else if(DayDate[2] < float.Parse(System.DateTime.Now.ToString("dd")) )
 					{
 						DayGiftEvent();
 					}

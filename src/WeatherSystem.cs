@@ -27,10 +27,6 @@ public class WeatherSystem : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		
-		// 날씨 저장 확인 정보 습득
-		int WeatherCheckSave = PlayerPrefs.GetInt("WeatherSetting");
-		
-		
 		// 게임 진행중 초기화
 		if (GameManager.Instance.ModeStage < GameManager.Instance.BestStage && manager.ModeCheck <= 1) {
 			
