@@ -123,13 +123,13 @@ public class EnddingPage : MonoBehaviour {
 	}
 	
 	#region ButtonFunction
-	public void ButtinHitAni(){
+	public void ButtonHitAni(){
 		if (hit.transform.gameObject.GetComponent<Animation>()) {
 			hit.transform.gameObject.GetComponent<Animation>().Play();
 		}
 	}
 
-	public void ButtinTouchSound(){
+	public void ButtonTouchSound(){
 		TouchSound.GetComponent<AudioSource>().Play();
 	}
 
@@ -138,15 +138,15 @@ public class EnddingPage : MonoBehaviour {
 
 			#region HomeButton
 			if(hit.transform.gameObject.name == "Button_Home") {
-				ButtinHitAni();
-				ButtinTouchSound();
+				ButtonHitAni();
+				ButtonTouchSound();
 				StartCoroutine(EnddingFaidIn(3.0f));
 			}
 			#endregion
 	
 			#region SnsButton
 			else if(hit.transform.gameObject.name == "Button_Share") {
-				ButtinTouchSound();
+				ButtonTouchSound();
 				SnsEnddingClass.SnsShareSetting();
 			}
 			#endregion

@@ -385,7 +385,7 @@ public class GameManager : MonoBehaviour
         FingerEff_Charging.Play();
     }
 
-    public void ButtinHitAni()
+    public void ButtonHitAni()
     {
         if (hit.transform.gameObject.GetComponent<Animation>())
         {
@@ -402,13 +402,13 @@ public class GameManager : MonoBehaviour
                 FiadEvent();
                 FingerEffEventHit();
                 SceneMoveClass.SceneMoveEvent(Application.loadedLevelName);
-                ButtinHitAni();
+                ButtonHitAni();
                 SaveEvent(1);
             }
             else if (hit.transform.gameObject.name == "Button_ReSet")
             {
                 FingerEffEventHit();
-                ButtinHitAni();
+                ButtonHitAni();
                 StopSystemClass.Button_ReSet.GetComponent<Animation>().Play();
                 StopSystemClass.Button_ReSetOk.GetComponent<Animation>().Play("Button_ReSetOk");
             }
@@ -416,7 +416,7 @@ public class GameManager : MonoBehaviour
             {
                 FiadEvent();
                 FingerEffEventHit();
-                ButtinHitAni();
+                ButtonHitAni();
                 ReSetSetting();
                 SceneMoveClass.SceneMoveEvent(Application.loadedLevelName);
             }
@@ -433,7 +433,7 @@ public class GameManager : MonoBehaviour
                 FingerEffEventHit();
                 ShotLockClass.ShotLockOff();
                 JumpOnOff = false;
-                ButtinHitAni();
+                ButtonHitAni();
             }
             else if (hit.transform.gameObject.name == "Button_ItemBoom")
             {
@@ -442,7 +442,7 @@ public class GameManager : MonoBehaviour
                 if (GameOver >= 1 && BoomItemOnOff == true)
                 {
                     FingerEffEventHit();
-                    ButtinHitAni();
+                    ButtonHitAni();
 
                     if (ShotOnOff == true)
                     {
@@ -491,7 +491,7 @@ public class GameManager : MonoBehaviour
                 if (GameOver != 1)
                 {
                     FingerEffEventHit();
-                    ButtinHitAni();
+                    ButtonHitAni();
                     if (FlyTouchOnOff == true)
                     {
                         FlyTouchOnOff = false;
@@ -526,37 +526,37 @@ public class GameManager : MonoBehaviour
                     GoalOutSystemClass.CameraOutOut();
                     StartCoroutine(GoalOutCheck(3));
                     FingerEffEventHit();
-                    ButtinHitAni();
+                    ButtonHitAni();
                 }
             }
             else if (hit.transform.gameObject.name == "Tutorial_Button")
             {
                 FingerEffEventHit();
-                ButtinHitAni();
+                ButtonHitAni();
                 PigDogSystemClass.TalkExit = true;
             }
             else if (hit.transform.gameObject.name == "Button_Sound")
             {
                 FingerEffEventHit();
-                ButtinHitAni();
+                ButtonHitAni();
                 SoundOption.SoundOptionClass.SoundOptionChange();
             }
             else if (hit.transform.gameObject.name == "Button_PigDog")
             {
                 FingerEffEventHit();
-                ButtinHitAni();
+                ButtonHitAni();
                 PigDogOption.PigDogOptionClass.PigDogOptionChange();
             }
             else if (hit.transform.gameObject.name == "Button_Share")
             {
                 FingerEffEventHit();
-                ButtinHitAni();
+                ButtonHitAni();
                 SnsShareClass.SnsShareSetting();
             }
             else if (hit.transform.gameObject.name == "Button_Noads")
             {
                 FingerEffEventHit();
-                ButtinHitAni();
+                ButtonHitAni();
 
                 if (InAppSystem.InAppSystemClass != null)
                 {
@@ -566,7 +566,7 @@ public class GameManager : MonoBehaviour
             else if (hit.transform.gameObject.name == "Button_Trophy")
             {
                 FingerEffEventHit();
-                ButtinHitAni();
+                ButtonHitAni();
 
                 if (PlayServicesSystem.PlayServicesSystemClass != null)
                 {
@@ -576,7 +576,7 @@ public class GameManager : MonoBehaviour
             else if (hit.transform.gameObject.name == "Button_Ranking")
             {
                 FingerEffEventHit();
-                ButtinHitAni();
+                ButtonHitAni();
 
                 if (PlayServicesSystem.PlayServicesSystemClass != null)
                 {
@@ -645,7 +645,7 @@ public class GameManager : MonoBehaviour
                 FingerEffEventHit();
                 ShotLockClass.ShotLockOpen();
                 JumpOnOff = true;
-                ButtinHitAni();
+                ButtonHitAni();
             }
             else if (hit.transform.gameObject.name == "Button_Home")
             {
@@ -654,7 +654,7 @@ public class GameManager : MonoBehaviour
                 FingerEffEventHit();
                 SceneMoveClass.SceneMoveEvent("2.MainPage");
                 FaidInOutClass.NoTextImage();
-                ButtinHitAni();
+                ButtonHitAni();
                 AdMobManagerClass.ShowInterstitialAd();
             }
             else if (hit.transform.gameObject.name == "Button_Shop")
@@ -664,7 +664,7 @@ public class GameManager : MonoBehaviour
                 FingerEffEventHit();
                 SceneMoveClass.SceneMoveEvent("3.ShopPage");
                 FaidInOutClass.NoTextImage();
-                ButtinHitAni();
+                ButtonHitAni();
                 // The current scene name is stored so the shop page can return to this stage.
                 PlayerPrefs.SetInt("SceenSetting", 1);
                 PlayerPrefs.SetString("BeforeSceen", Application.loadedLevelName);

@@ -254,7 +254,7 @@ public class MainPage : MonoBehaviour {
 	/// <summary>
 	/// Uses the last raycast hit; call only after ButtonDown found one.
 	/// </summary>
-	public void ButtinHitAni()
+	public void ButtonHitAni()
 	{
 		if (hit.transform.gameObject.GetComponent<Animation> ()) {
 			hit.transform.gameObject.GetComponent<Animation> ().Play ();
@@ -271,7 +271,7 @@ public class MainPage : MonoBehaviour {
 		StartCoroutine(FaidInEvent(0.5f));
 		FingerEffEventHit ();
 		FaidInOutClass.StageCountTextStart (ModeSetting, ModeStage, PlayerPrefs.GetInt("EndingCount"));
-		ButtinHitAni ();
+		ButtonHitAni ();
 		MainSoundSystemClass.ButtonSoundEvent ();
 		SceenSetting = 1;
 		PlayerPrefs.SetInt ("SceenSetting", SceenSetting);
@@ -322,7 +322,7 @@ public class MainPage : MonoBehaviour {
 				if(ButtonOnOff)
 				{
 					ButtonOnOff = false;
-					ButtinHitAni ();
+					ButtonHitAni ();
 					MainSoundSystemClass.ButtonSoundEvent ();
 					StartCoroutine(FaidInEvent(0.5f));
 					FingerEffEventHit ();
@@ -355,18 +355,18 @@ public class MainPage : MonoBehaviour {
 			}
 			else if(hit.transform.gameObject.name == "Button_O")
 			{	
-				ButtinHitAni();		
+				ButtonHitAni();		
 				Application.Quit();
 			}
 			else if(hit.transform.gameObject.name == "Button_X")
 			{
-				ButtinHitAni();
+				ButtonHitAni();
 				ExitSystemClass.Check = 0;
 				ExitSystemClass.ExitOff();
 			}
 			else if(hit.transform.gameObject.tag == "RecordButton")
 			{
-				ButtinHitAni();
+				ButtonHitAni();
 				MainSoundSystemClass.ButtonSoundEvent();
 				FingerEffEventHit();
 				// The record buttons are named "0" or "1" for the mode; any other name makes
@@ -376,63 +376,63 @@ public class MainPage : MonoBehaviour {
 			}
 			else if(hit.transform.gameObject.name == "Button_RecordBack")
 			{
-				ButtinHitAni ();
+				ButtonHitAni ();
 				MainSoundSystemClass.ButtonSoundEvent();
 				FingerEffEventHit ();
 				RecordUi.GetComponent<Animation>().Play("RecordUiOff");
 			}
 			else if(hit.transform.gameObject.name == "Button_Option")
 			{
-				ButtinHitAni ();
+				ButtonHitAni ();
 				MainSoundSystemClass.ButtonSoundEvent();
 				FingerEffEventHit ();
 				OptionUi.GetComponent<Animation>().Play("RecordUiOn");
 			}
 			else if(hit.transform.gameObject.name == "Button_OptionBack")
 			{
-				ButtinHitAni ();
+				ButtonHitAni ();
 				MainSoundSystemClass.ButtonSoundEvent();
 				FingerEffEventHit ();
 				OptionUi.GetComponent<Animation>().Play("RecordUiOff");
 			}
 			else if(hit.transform.gameObject.name == "Button_Creater")
 			{
-				ButtinHitAni ();
+				ButtonHitAni ();
 				MainSoundSystemClass.ButtonSoundEvent();
 				FingerEffEventHit ();
 				CreaterUi.GetComponent<Animation>().Play("RecordUiOn");
 			}
 			else if(hit.transform.gameObject.name == "Button_CreaterBack")
 			{
-				ButtinHitAni ();
+				ButtonHitAni ();
 				MainSoundSystemClass.ButtonSoundEvent();
 				FingerEffEventHit ();
 				CreaterUi.GetComponent<Animation>().Play("RecordUiOff");
 			}
 			else if(hit.transform.gameObject.name == "Button_Facebook")
 			{
-				ButtinHitAni ();
+				ButtonHitAni ();
 				MainSoundSystemClass.ButtonSoundEvent();
 				FingerEffEventHit ();
 				Application.OpenURL ("https://social.example/studio-page");
 			}
 			else if(hit.transform.gameObject.name == "Button_Twitter")
 			{
-				ButtinHitAni ();
+				ButtonHitAni ();
 				MainSoundSystemClass.ButtonSoundEvent();
 				FingerEffEventHit ();
 				Application.OpenURL ("https://microblog.example/studio-account");
 			}
 			else if(hit.transform.gameObject.name == "Button_Sound")
 			{
-				ButtinHitAni ();
+				ButtonHitAni ();
 				MainSoundSystemClass.ButtonSoundEvent();
 				FingerEffEventHit ();
 				SoundOption.SoundOptionClass.SoundOptionChange();
 			}
 			else if(hit.transform.gameObject.name == "Button_PigDog")
 			{
-				ButtinHitAni ();
+				ButtonHitAni ();
 				MainSoundSystemClass.ButtonSoundEvent();
 				FingerEffEventHit ();
 				PigDogOption.PigDogOptionClass.PigDogOptionChange();
@@ -445,21 +445,21 @@ public class MainPage : MonoBehaviour {
 			}
 			else if(hit.transform.gameObject.name == "CrossMarketingBack")
 			{
-				ButtinHitAni();
+				ButtonHitAni();
 				MainSoundSystemClass.ButtonSoundEvent();
 				FingerEffEventHit();
 				CrossMarketingClass.CrossMarketingBeckEvent();
 			}
 			else if(hit.transform.gameObject.name == "Button_Share")
 			{
-				ButtinHitAni ();
+				ButtonHitAni ();
 				MainSoundSystemClass.ButtonSoundEvent();
 				FingerEffEventHit ();
 				SnsShareClass.SnsShareSetting();
 			}
 			else if(hit.transform.gameObject.name == "Button_Review")
 			{
-				ButtinHitAni ();
+				ButtonHitAni ();
 				MainSoundSystemClass.ButtonSoundEvent();
 				FingerEffEventHit ();
 				Application.OpenURL("http://links.example/review");
@@ -467,7 +467,7 @@ public class MainPage : MonoBehaviour {
 			}
 			else if(hit.transform.gameObject.name == "Button_ReviewPopUp")
 			{
-				ButtinHitAni ();
+				ButtonHitAni ();
 				MainSoundSystemClass.ButtonSoundEvent();
 				FingerEffEventHit ();
 				Application.OpenURL("http://links.example/review");
@@ -476,20 +476,20 @@ public class MainPage : MonoBehaviour {
 			}
 			else if(hit.transform.gameObject.name == "Button_ReviewBack")
 			{
-				ButtinHitAni ();
+				ButtonHitAni ();
 				MainSoundSystemClass.ButtonSoundEvent();
 				FingerEffEventHit ();
 				ReviewPopUp.GetComponent<Animation>().Play("ReviewPopOff");
 			}
 			else if (hit.transform.gameObject.name == "Button_DayGiftBack")
 			{
-				ButtinHitAni ();
+				ButtonHitAni ();
 				MainSoundSystemClass.ButtonSoundEvent();
 				FingerEffEventHit ();
 				DayGiftSettingCkass.DayGiftUi.GetComponent<Animation>().Play("DayGiftUiOff");
 			}
 			else if (hit.transform.gameObject.name == "Button_Ranking") {
-				ButtinHitAni ();
+				ButtonHitAni ();
 				MainSoundSystemClass.ButtonSoundEvent ();
 				FingerEffEventHit ();
 				// These singletons live in other scenes; the check skips the call when none
@@ -498,28 +498,28 @@ public class MainPage : MonoBehaviour {
 					PlayServicesSystem.PlayServicesSystemClass.RankingIn ();
 				}
 			}else if (hit.transform.gameObject.name == "Button_Trophy") {
-				ButtinHitAni ();
+				ButtonHitAni ();
 				MainSoundSystemClass.ButtonSoundEvent ();
 				FingerEffEventHit ();
 				if (PlayServicesSystem.PlayServicesSystemClass) {
 					PlayServicesSystem.PlayServicesSystemClass.AchievementsIn ();
 				}
 			}else if (hit.transform.gameObject.name == "Button_Noads") {
-				ButtinHitAni ();
+				ButtonHitAni ();
 				MainSoundSystemClass.ButtonSoundEvent ();
 				FingerEffEventHit ();
 				if (InAppSystem.InAppSystemClass) {
 					InAppSystem.InAppSystemClass.InAppSetting (1);
 				}
 			}else if (hit.transform.gameObject.name == "Button_Reshop") {
-				ButtinHitAni ();
+				ButtonHitAni ();
 				MainSoundSystemClass.ButtonSoundEvent ();
 				FingerEffEventHit ();
 				if (InAppSystem.InAppSystemClass) {
 					InAppSystem.InAppSystemClass.RestorePurchase ();
 				}
 			}else if (hit.transform.gameObject.name == "InItemMarketingBack") {
-				ButtinHitAni ();
+				ButtonHitAni ();
 				MainSoundSystemClass.ButtonSoundEvent ();
 				FingerEffEventHit ();
 				ItemMarketing.GetComponent<Animation>().Play("CrossMarketingOff");
@@ -528,7 +528,7 @@ public class MainPage : MonoBehaviour {
 				if(ButtonOnOff)
 				{
 					ButtonOnOff = false;
-					ButtinHitAni ();
+					ButtonHitAni ();
 					MainSoundSystemClass.ButtonSoundEvent ();
 					StartCoroutine(FaidInEvent(0.5f));
 					FingerEffEventHit ();

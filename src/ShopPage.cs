@@ -281,7 +281,7 @@ public class ShopPage : MonoBehaviour {
 	/// <summary>
 	/// Assumes the last raycast hit. Call it only after a successful Raycast has filled hit.
 	/// </summary>
-	public void ButtinHitAni()
+	public void ButtonHitAni()
 	{
 		if (hit.transform.gameObject.GetComponent<Animation> ()) 
 		{
@@ -909,7 +909,7 @@ public class ShopPage : MonoBehaviour {
 	public void TouchEvent()
 	{
 		FingerEffEventHit ();
-		ButtinHitAni ();
+		ButtonHitAni ();
 		ShopSoundSystemClass.ButtonSoundEvent ();
 	}
 
