@@ -26,17 +26,17 @@ public class Text_EnddingPage : MonoBehaviour {
 	public void EndingTextUi(){
 		if (TextManagerClass.LanguageSetting == 1) {
 			for(int i = 0; i <= ObjectList.Length - 1; i++){
-				TextStartSettiong(TextNumber[i],ObjectList[i]);
+				TextStartSetting(TextNumber[i],ObjectList[i]);
 			}
 		}
 		else{
 			for(int i = 0; i <= ObjectList.Length - 1; i++){
-				TextStartSettiong(TextNumber[i],ObjectList[i]);
+				TextStartSetting(TextNumber[i],ObjectList[i]);
 			}
 		}
     }
     
-    public void TextStartSettiong(int TextNumber,GameObject Object){
+    public void TextStartSetting(int TextNumber,GameObject Object){
 		// '#' in a table entry marks a line break.
 		Object.GetComponent<TextMesh>().text = TextManagerClass.stringlist[TextNumber].Replace("#","\n");
 		Object.GetComponent<TextMesh>().font = MainFont;

@@ -40,10 +40,10 @@ public class Text_InGame : MonoBehaviour {
 		if (TextManagerClass.LanguageSetting == 1) {
 			// Scale and position of zero are applied here too, so this text is placed at the local
 			// origin with zero size until something else sets them.
-			TextStartSettiong(153, BoomEff_DefectsText,0,0,0,0);
+			TextStartSetting(153, BoomEff_DefectsText,0,0,0,0);
 		}
 		else{
-			TextStartSettiong(153, BoomEff_DefectsText,0,0,0,0);
+			TextStartSetting(153, BoomEff_DefectsText,0,0,0,0);
 		}
 	}
 
@@ -51,56 +51,56 @@ public class Text_InGame : MonoBehaviour {
 		if (TextManagerClass.LanguageSetting == 1) {
 			// Only font and material change; the current position is kept and the text is left as
 			// authored.
-			TextSettiong(PigDogText, 0.06f, 0.06f, PigDogText.transform.localPosition.x, PigDogText.transform.localPosition.y);
+			TextSetting(PigDogText, 0.06f, 0.06f, PigDogText.transform.localPosition.x, PigDogText.transform.localPosition.y);
 		}
 		else{
-			TextSettiong(PigDogText, 0.06f, 0.06f, PigDogText.transform.localPosition.x, PigDogText.transform.localPosition.y);
+			TextSetting(PigDogText, 0.06f, 0.06f, PigDogText.transform.localPosition.x, PigDogText.transform.localPosition.y);
 		}
 	}
 
 	public void PopUpText(){
 		if (TextManagerClass.LanguageSetting == 1) {
-			TextStartSettiong(6, PopUp,0.03f,0.03f,0,0);
+			TextStartSetting(6, PopUp,0.03f,0.03f,0,0);
 		}
 		else{
-			TextStartSettiong(6, PopUp,0.03f,0.03f,0,0);
+			TextStartSetting(6, PopUp,0.03f,0.03f,0,0);
 		}
 	}
 
 	public void JumpEffText(){
 		if (TextManagerClass.LanguageSetting == 1) {
-			TextStartSettiong(5,JumpEff,0,0,0,-0.5f);
+			TextStartSetting(5,JumpEff,0,0,0,-0.5f);
 		}
 		else{
-			TextStartSettiong(5,JumpEff,0,0,0,-0.5f);
+			TextStartSetting(5,JumpEff,0,0,0,-0.5f);
 		}
 	}
 
 	public void UiStage(){
 		Text_UiStage = TextManagerClass.stringlist[2];
 		if (TextManagerClass.LanguageSetting == 1) {
-			TextStartSettiong(2, UI_Stage, 0.07f, 0.07f, -0.15f, 5.35f);
+			TextStartSetting(2, UI_Stage, 0.07f, 0.07f, -0.15f, 5.35f);
 		}
 		else{
-			TextStartSettiong(2, UI_Stage, 0.07f, 0.07f, -0.15f, 5.35f);
+			TextStartSetting(2, UI_Stage, 0.07f, 0.07f, -0.15f, 5.35f);
 		}
 	}
 
 	public void UiBestStage(){
 		if (TextManagerClass.LanguageSetting == 1) {
-			TextStartSettiong(4, UI_BestStage, 0.04f, 0.04f, 5.01f, -0.63f);
-			TextStartSettiong(4, BestStage, 0.06f, 0.06f, 1.7f, 4.45f);
+			TextStartSetting(4, UI_BestStage, 0.04f, 0.04f, 5.01f, -0.63f);
+			TextStartSetting(4, BestStage, 0.06f, 0.06f, 1.7f, 4.45f);
 		}
 		else{
-			TextStartSettiong(4, UI_BestStage, 0.04f, 0.04f, 5.01f, -0.63f);
-			TextStartSettiong(4, BestStage, 0.06f, 0.06f, 1.7f, 4.45f);
+			TextStartSetting(4, UI_BestStage, 0.04f, 0.04f, 5.01f, -0.63f);
+			TextStartSetting(4, BestStage, 0.06f, 0.06f, 1.7f, 4.45f);
 		}
 	}
 	
 	/// <summary>
 	/// Sets text, position, scale, font and material. Index must be within the loaded table.
 	/// </summary>
-	public void TextStartSettiong(int TextNumber,GameObject Object, float ScaleSettingX, float ScaleSettingY, float Pointx, float Pointy){
+	public void TextStartSetting(int TextNumber,GameObject Object, float ScaleSettingX, float ScaleSettingY, float Pointx, float Pointy){
 		Object.GetComponent<TextMesh>().text = TextManagerClass.stringlist[TextNumber];
 		Object.transform.localPosition = new Vector3(Pointx,Pointy,Object.transform.localPosition.z);
 		Object.transform.localScale = new Vector3(ScaleSettingX,ScaleSettingY,Object.transform.localScale.z);
@@ -109,9 +109,9 @@ public class Text_InGame : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Like TextStartSettiong but keeps the existing text.
+	/// Like TextStartSetting but keeps the existing text.
 	/// </summary>
-	public void TextSettiong(GameObject Object, float ScaleSettingX, float ScaleSettingY, float Pointx, float Pointy){
+	public void TextSetting(GameObject Object, float ScaleSettingX, float ScaleSettingY, float Pointx, float Pointy){
 		Object.transform.localPosition = new Vector3(Pointx,Pointy,Object.transform.localPosition.z);
 		Object.transform.localScale = new Vector3(ScaleSettingX,ScaleSettingY,Object.transform.localScale.z);
 		Object.GetComponent<TextMesh>().font = MainFont;

@@ -22,14 +22,14 @@ public class Text_LogoPage : MonoBehaviour {
 	
 	public void GoodTextUi(){
 		if (TextManagerClass.LanguageSetting == 1) {
-			TextStartSettiong(48,GoodText,0.065f,0.065f,0.12f,0.94f);
+			TextStartSetting(48,GoodText,0.065f,0.065f,0.12f,0.94f);
 		}
 		else{
-			TextStartSettiong(48,GoodText,0.065f,0.065f,0.12f,0.94f);
+			TextStartSetting(48,GoodText,0.065f,0.065f,0.12f,0.94f);
 		}
 	}
 	
-	public void TextStartSettiong(int TextNumber,GameObject Object, float ScaleSettingX, float ScaleSettingY, float Pointx, float Pointy){
+	public void TextStartSetting(int TextNumber,GameObject Object, float ScaleSettingX, float ScaleSettingY, float Pointx, float Pointy){
 		// Here '#' becomes a blank line between parts, unlike the single break on the ending
 		// screen.
 		Object.GetComponent<TextMesh>().text = TextManagerClass.stringlist[TextNumber].Replace("#","\n\n");

@@ -39,27 +39,27 @@ public class Text_MainPage : MonoBehaviour {
 		if (TextManagerClass.LanguageSetting == 1) {
 			// Passing the object's own scale and position keeps its editor layout and only changes
 			// text, font and material.
-			TextStartSettiong(168, DayGiftText ,DayGiftText.transform.localScale.x,DayGiftText.transform.localScale.y,DayGiftText.transform.localPosition.x,DayGiftText.transform.localPosition.y);
+			TextStartSetting(168, DayGiftText ,DayGiftText.transform.localScale.x,DayGiftText.transform.localScale.y,DayGiftText.transform.localPosition.x,DayGiftText.transform.localPosition.y);
 		}
 		else{
-			TextStartSettiong(168, DayGiftText ,DayGiftText.transform.localScale.x,DayGiftText.transform.localScale.y,DayGiftText.transform.localPosition.x,DayGiftText.transform.localPosition.y);
+			TextStartSetting(168, DayGiftText ,DayGiftText.transform.localScale.x,DayGiftText.transform.localScale.y,DayGiftText.transform.localPosition.x,DayGiftText.transform.localPosition.y);
 		}
 	}
 
 	public void RecordUi(){
 		if (TextManagerClass.LanguageSetting == 1) {
-			TextStartSettiong(154, PlayTimeUi ,PlayTimeUi.transform.localScale.x,PlayTimeUi.transform.localScale.y,PlayTimeUi.transform.localPosition.x,PlayTimeUi.transform.localPosition.y);
-			TextStartSettiong(155, PipinUi ,PipinUi.transform.localScale.x,PipinUi.transform.localScale.y,PipinUi.transform.localPosition.x,PipinUi.transform.localPosition.y);
-			TextStartSettiong(156, HomeInUi ,HomeInUi.transform.localScale.x,HomeInUi.transform.localScale.y,HomeInUi.transform.localPosition.x,HomeInUi.transform.localPosition.y);
-			TextStartSettiong(157, BoomItemUi ,BoomItemUi.transform.localScale.x,BoomItemUi.transform.localScale.y,BoomItemUi.transform.localPosition.x,BoomItemUi.transform.localPosition.y);
-			TextStartSettiong(158, FlyItemUi ,FlyItemUi.transform.localScale.x,FlyItemUi.transform.localScale.y,FlyItemUi.transform.localPosition.x,FlyItemUi.transform.localPosition.y);
+			TextStartSetting(154, PlayTimeUi ,PlayTimeUi.transform.localScale.x,PlayTimeUi.transform.localScale.y,PlayTimeUi.transform.localPosition.x,PlayTimeUi.transform.localPosition.y);
+			TextStartSetting(155, PipinUi ,PipinUi.transform.localScale.x,PipinUi.transform.localScale.y,PipinUi.transform.localPosition.x,PipinUi.transform.localPosition.y);
+			TextStartSetting(156, HomeInUi ,HomeInUi.transform.localScale.x,HomeInUi.transform.localScale.y,HomeInUi.transform.localPosition.x,HomeInUi.transform.localPosition.y);
+			TextStartSetting(157, BoomItemUi ,BoomItemUi.transform.localScale.x,BoomItemUi.transform.localScale.y,BoomItemUi.transform.localPosition.x,BoomItemUi.transform.localPosition.y);
+			TextStartSetting(158, FlyItemUi ,FlyItemUi.transform.localScale.x,FlyItemUi.transform.localScale.y,FlyItemUi.transform.localPosition.x,FlyItemUi.transform.localPosition.y);
 		}
 		else{
-			TextStartSettiong(154, PlayTimeUi ,PlayTimeUi.transform.localScale.x,PlayTimeUi.transform.localScale.y,PlayTimeUi.transform.localPosition.x,PlayTimeUi.transform.localPosition.y);
-			TextStartSettiong(155, PipinUi ,PipinUi.transform.localScale.x,PipinUi.transform.localScale.y,PipinUi.transform.localPosition.x,PipinUi.transform.localPosition.y);
-			TextStartSettiong(156, HomeInUi ,HomeInUi.transform.localScale.x,HomeInUi.transform.localScale.y,HomeInUi.transform.localPosition.x,HomeInUi.transform.localPosition.y);
-			TextStartSettiong(157, BoomItemUi ,BoomItemUi.transform.localScale.x,BoomItemUi.transform.localScale.y,BoomItemUi.transform.localPosition.x,BoomItemUi.transform.localPosition.y);
-			TextStartSettiong(158, FlyItemUi ,FlyItemUi.transform.localScale.x,FlyItemUi.transform.localScale.y,FlyItemUi.transform.localPosition.x,FlyItemUi.transform.localPosition.y);
+			TextStartSetting(154, PlayTimeUi ,PlayTimeUi.transform.localScale.x,PlayTimeUi.transform.localScale.y,PlayTimeUi.transform.localPosition.x,PlayTimeUi.transform.localPosition.y);
+			TextStartSetting(155, PipinUi ,PipinUi.transform.localScale.x,PipinUi.transform.localScale.y,PipinUi.transform.localPosition.x,PipinUi.transform.localPosition.y);
+			TextStartSetting(156, HomeInUi ,HomeInUi.transform.localScale.x,HomeInUi.transform.localScale.y,HomeInUi.transform.localPosition.x,HomeInUi.transform.localPosition.y);
+			TextStartSetting(157, BoomItemUi ,BoomItemUi.transform.localScale.x,BoomItemUi.transform.localScale.y,BoomItemUi.transform.localPosition.x,BoomItemUi.transform.localPosition.y);
+			TextStartSetting(158, FlyItemUi ,FlyItemUi.transform.localScale.x,FlyItemUi.transform.localScale.y,FlyItemUi.transform.localPosition.x,FlyItemUi.transform.localPosition.y);
 		}
 	}
 
@@ -81,33 +81,33 @@ public class Text_MainPage : MonoBehaviour {
 
 	public void ExitTextUi(){
 		if (TextManagerClass.LanguageSetting == 1) {
-			TextStartSettiong(80, ExitText ,0.04f,0.04f,0.03f,0.56f);
+			TextStartSetting(80, ExitText ,0.04f,0.04f,0.03f,0.56f);
 		}
 		else{
-			TextStartSettiong(80, ExitText ,0.04f,0.04f,0.03f,0.56f);
+			TextStartSetting(80, ExitText ,0.04f,0.04f,0.03f,0.56f);
 		}
 	}
 
 	public void ButtonNormal(){
 		if (TextManagerClass.LanguageSetting == 1) {
-			TextStartSettiong(0,Button_NormalText,0.08f,0.08f,0f,0.05f);
+			TextStartSetting(0,Button_NormalText,0.08f,0.08f,0f,0.05f);
 		}
 		else{
 			// English button labels are slightly smaller and higher than the Korean ones.
-			TextStartSettiong(0,Button_NormalText,0.07f,0.07f,0f,0.08f);
+			TextStartSetting(0,Button_NormalText,0.07f,0.07f,0f,0.08f);
 		}
 	}
 
 	public void ButtonInfinite(){
 		if (TextManagerClass.LanguageSetting == 1) {
-			TextStartSettiong(1,Button_HardText,0.08f,0.08f,0f,0.05f);
+			TextStartSetting(1,Button_HardText,0.08f,0.08f,0f,0.05f);
 		}
 		else{
-			TextStartSettiong(1,Button_HardText,0.06f,0.06f,0f,0.07f);
+			TextStartSetting(1,Button_HardText,0.06f,0.06f,0f,0.07f);
 		}
 	}
 
-	public void TextStartSettiong(int TextNumber,GameObject Object, float ScaleSettingX, float ScaleSettingY, float Pointx, float Pointy){
+	public void TextStartSetting(int TextNumber,GameObject Object, float ScaleSettingX, float ScaleSettingY, float Pointx, float Pointy){
 		Object.GetComponent<TextMesh>().text = TextManagerClass.stringlist[TextNumber];
 		Object.transform.localPosition = new Vector3(Pointx,Pointy,Object.transform.localPosition.z);
 		Object.transform.localScale = new Vector3(ScaleSettingX,ScaleSettingY,Object.transform.localScale.z);

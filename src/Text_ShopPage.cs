@@ -39,11 +39,11 @@ public class Text_ShopPage : MonoBehaviour {
         {
             // The title uses stringlist entry 148, a scale of 0.055 and local position (1.25,
             // 5.23). Both language branches pass the same values.
-            TextStartSettiong(148, ShopTitleText, 0.055f, 0.055f, 1.25f, 5.23f);
+            TextStartSetting(148, ShopTitleText, 0.055f, 0.055f, 1.25f, 5.23f);
         }
         else
         {
-            TextStartSettiong(148, ShopTitleText, 0.055f, 0.055f, 1.25f, 5.23f);
+            TextStartSetting(148, ShopTitleText, 0.055f, 0.055f, 1.25f, 5.23f);
         }
     }
 
@@ -52,11 +52,11 @@ public class Text_ShopPage : MonoBehaviour {
         if(TextManagerClass.LanguageSetting == 1)
         {
             // Entries 149 to 152 fill the four tab labels at scale 0.05 and local position (0, 0).
-            TextStartSettiong(149, ShopUIText_Package, 0.05f, 0.05f, 0.0f, 0.0f);
+            TextStartSetting(149, ShopUIText_Package, 0.05f, 0.05f, 0.0f, 0.0f);
         }
         else
         {
-            TextStartSettiong(149, ShopUIText_Package, 0.05f, 0.05f, 0.0f, 0.0f);
+            TextStartSetting(149, ShopUIText_Package, 0.05f, 0.05f, 0.0f, 0.0f);
         }
     }
 
@@ -64,11 +64,11 @@ public class Text_ShopPage : MonoBehaviour {
     {
         if(TextManagerClass.LanguageSetting == 1)
         {
-            TextStartSettiong(150, ShopUIText_Item, 0.05f, 0.05f, 0.0f, 0.0f);
+            TextStartSetting(150, ShopUIText_Item, 0.05f, 0.05f, 0.0f, 0.0f);
         }
         else
         {
-            TextStartSettiong(150, ShopUIText_Item, 0.05f, 0.05f, 0.0f, 0.0f);
+            TextStartSetting(150, ShopUIText_Item, 0.05f, 0.05f, 0.0f, 0.0f);
         }
     }
 
@@ -76,11 +76,11 @@ public class Text_ShopPage : MonoBehaviour {
     {
         if(TextManagerClass.LanguageSetting == 1)
         {
-            TextStartSettiong(151, ShopUIText_Way, 0.05f, 0.05f, 0.0f, 0.0f);
+            TextStartSetting(151, ShopUIText_Way, 0.05f, 0.05f, 0.0f, 0.0f);
         }
         else
         {
-            TextStartSettiong(151, ShopUIText_Way, 0.05f, 0.05f, 0.0f, 0.0f);
+            TextStartSetting(151, ShopUIText_Way, 0.05f, 0.05f, 0.0f, 0.0f);
         }
     }
 
@@ -88,11 +88,11 @@ public class Text_ShopPage : MonoBehaviour {
     {
         if(TextManagerClass.LanguageSetting == 1)
         {
-            TextStartSettiong(152, ShopUIText_Costume, 0.05f, 0.05f, 0.0f, 0.0f);
+            TextStartSetting(152, ShopUIText_Costume, 0.05f, 0.05f, 0.0f, 0.0f);
         }
         else
         {
-            TextStartSettiong(152, ShopUIText_Costume, 0.05f, 0.05f, 0.0f, 0.0f);
+            TextStartSetting(152, ShopUIText_Costume, 0.05f, 0.05f, 0.0f, 0.0f);
         }
     }
 
@@ -100,7 +100,7 @@ public class Text_ShopPage : MonoBehaviour {
     /// The text, local X/Y position, X/Y scale, font and material are applied to one label. Z of
     /// both position and scale is kept from the object. The object needs a TextMesh and a Renderer.
     /// </summary>
-    public void TextStartSettiong(int TextNumber, GameObject Object, float ScaleSettingX, float ScaleSettingY, float Pointx, float Pointy)
+    public void TextStartSetting(int TextNumber, GameObject Object, float ScaleSettingX, float ScaleSettingY, float Pointx, float Pointy)
     {
         //Text
         Object.GetComponent<TextMesh>().text = TextManagerClass.stringlist[TextNumber];
