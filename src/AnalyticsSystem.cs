@@ -53,7 +53,7 @@ public class AnalyticsSystem : MonoBehaviour
     {
         // The mode comes from ModeSetting, the mode of the current run. A value other than 0 or 1
         // leaves ModeText as it was, so the key read below is whatever mode was last chosen.
-        ModeTypeCheeck();
+        ModeTypeCheck();
         Debug.Log("StageCheck");
 
         // An unset key reads as 0 and lands in the 1~10 bucket. Stages above 50 match no branch
@@ -183,7 +183,7 @@ public class AnalyticsSystem : MonoBehaviour
     {
         // Must run before the five reports below, because each of them builds its PlayerPrefs key
         // and event name from ModeText.
-        ModeTypeCheeck();
+        ModeTypeCheck();
 
         Analytics.CustomEvent("EnddingCheck", new Dictionary<string, object>
         {
@@ -580,7 +580,7 @@ public class AnalyticsSystem : MonoBehaviour
         }
     }
 
-    public void ModeTypeCheeck()
+    public void ModeTypeCheck()
     {
         // Only 0 and 1 are mapped. Any other stored value keeps the previous ModeText.
         switch (PlayerPrefs.GetInt("ModeSetting"))

@@ -22,7 +22,7 @@ public class BgmSystem : MonoBehaviour {
 	/// Reads the saved track 1 to 7 and resets its playing length only when the track differs from
 	/// the one playing, so re-calling keeps the running countdown.
 	/// </summary>
-	public void BgemCheckSetting(){
+	public void BgmCheckSetting(){
 		BgmOnOff = PlayerPrefs.GetInt ("BgmOnOff");
 		
 		if(PlayerPrefs.GetInt("BgmSetting") == 1){

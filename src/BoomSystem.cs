@@ -117,7 +117,7 @@ public class BoomSystem : MonoBehaviour {
 	}
 	IEnumerator ReStart(float waitTime){
 		yield return new WaitForSeconds(waitTime);
-		manager.FiadEvent ();
+		manager.FaidEvent ();
 		manager.SceneMoveClass.SceneMoveEvent (Application.loadedLevelName);
     }
 

@@ -81,7 +81,7 @@ public class CrossMarketing : MonoBehaviour {
 	}
 	
 	// 서적 광고 뒤로가기
-	public void CrossMarketingBeckEvent () {
+	public void CrossMarketingBackEvent () {
 
 		// 오브젝트 비활성화
 		GetComponent<Animation>().Play("CrossMarketingOff");

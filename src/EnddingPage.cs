@@ -230,7 +230,7 @@ public class EnddingPage : MonoBehaviour {
 					}
 					// Achievement ids: 0 and 1 for Normal, 2 and 3 for Hard, the odd one being the
 					// item-free clear.
-					PlayServicesSystem.PlayServicesSystemClass.AchievementsUpdage(1);
+					PlayServicesSystem.PlayServicesSystemClass.AchievementsUpdate(1);
 					ItemClearCheck();
 					
 				}
@@ -238,7 +238,7 @@ public class EnddingPage : MonoBehaviour {
 					if(PlayerPrefs.GetInt("CostumeGet13") == 0){
 						PlayerPrefs.SetInt("CostumeGet13",1);
 					}
-					PlayServicesSystem.PlayServicesSystemClass.AchievementsUpdage(0);
+					PlayServicesSystem.PlayServicesSystemClass.AchievementsUpdate(0);
 				}
 			}
 			break;
@@ -257,7 +257,7 @@ public class EnddingPage : MonoBehaviour {
 					if(PlayerPrefs.GetInt("CostumeGet14") == 0){
 						PlayerPrefs.SetInt("CostumeGet14",1);
 					}
-					PlayServicesSystem.PlayServicesSystemClass.AchievementsUpdage(3);
+					PlayServicesSystem.PlayServicesSystemClass.AchievementsUpdate(3);
 					ItemClearCheck();
 					
 				}
@@ -265,7 +265,7 @@ public class EnddingPage : MonoBehaviour {
 					if(PlayerPrefs.GetInt("CostumeGet14") == 0){
 						PlayerPrefs.SetInt("CostumeGet14",1);
 					}
-					PlayServicesSystem.PlayServicesSystemClass.AchievementsUpdage(2);
+					PlayServicesSystem.PlayServicesSystemClass.AchievementsUpdate(2);
 				}
 			}
 			

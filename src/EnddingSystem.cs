@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class EnddingSystem : MonoBehaviour {
 
-	#region Objcet
+	#region Object
 	public GameObject[] EnddingObject;
 	#endregion
 

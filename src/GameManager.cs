@@ -399,7 +399,7 @@ public class GameManager : MonoBehaviour
         {
             if (hit.transform.gameObject.name == "Button_ReStart")
             {
-                FiadEvent();
+                FaidEvent();
                 FingerEffEventHit();
                 SceneMoveClass.SceneMoveEvent(Application.loadedLevelName);
                 ButtonHitAni();
@@ -414,7 +414,7 @@ public class GameManager : MonoBehaviour
             }
             else if (hit.transform.gameObject.name == "Button_ReSetOk")
             {
-                FiadEvent();
+                FaidEvent();
                 FingerEffEventHit();
                 ButtonHitAni();
                 ReSetSetting();
@@ -650,7 +650,7 @@ public class GameManager : MonoBehaviour
             else if (hit.transform.gameObject.name == "Button_Home")
             {
                 SaveEvent(1);
-                FiadEvent();
+                FaidEvent();
                 FingerEffEventHit();
                 SceneMoveClass.SceneMoveEvent("2.MainPage");
                 FaidInOutClass.NoTextImage();
@@ -660,7 +660,7 @@ public class GameManager : MonoBehaviour
             else if (hit.transform.gameObject.name == "Button_Shop")
             {
                 SaveEvent(1);
-                FiadEvent();
+                FaidEvent();
                 FingerEffEventHit();
                 SceneMoveClass.SceneMoveEvent("3.ShopPage");
                 FaidInOutClass.NoTextImage();
@@ -1028,7 +1028,7 @@ public class GameManager : MonoBehaviour
 
     //FaidInOut(씬 전환시 화면 연출 시스템)
 
-    public void FiadEvent()
+    public void FaidEvent()
     {
         // FaidOnOff makes the exit fade start only once, even if several scene-leaving buttons are
         // pressed.

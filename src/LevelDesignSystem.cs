@@ -137,7 +137,7 @@ public class LevelDesignSystem : MonoBehaviour {
 					} else if (Number > 2) {
 						// Prop rows are type, index, name, x, y, angle, scale x, scale y. The
 						// prefab's own z is kept.
-						ObjcetSetting ();
+						ObjectSetting ();
 						// A type code outside 1-6 leaves ObjectSave as the previous prop row set
 						// it.
 						GameObject Object_Save = Instantiate (ObjectSave, ObjectSave.transform.position, ObjectSave.transform.rotation);						
@@ -155,7 +155,7 @@ public class LevelDesignSystem : MonoBehaviour {
 	/// Type codes are 1 gimmick, 2 goal, 3 background, 4 DowCube, 5 side cube, 6 pipe. Column 1
 	/// indexes that list.
 	/// </summary>
-	private void ObjcetSetting(){
+	private void ObjectSetting(){
 		if (int.Parse (LevelDate [0]) == 1) {
 			ObjectSave = GimmickList [int.Parse (LevelDate [1])];		
         }else if (int.Parse (LevelDate [0]) == 2) {

@@ -448,7 +448,7 @@ public class MainPage : MonoBehaviour {
 				ButtonHitAni();
 				MainSoundSystemClass.ButtonSoundEvent();
 				FingerEffEventHit();
-				CrossMarketingClass.CrossMarketingBeckEvent();
+				CrossMarketingClass.CrossMarketingBackEvent();
 			}
 			else if(hit.transform.gameObject.name == "Button_Share")
 			{

@@ -362,7 +362,7 @@ public class PigDogSystem : MonoBehaviour {
         }
 
         PigDog_EventStart();
-        manager.BgmSystemClass.BgemCheckSetting();
+        manager.BgmSystemClass.BgmCheckSetting();
         yield return new WaitForSeconds(1.0f);
         // The saved event is cleared only after playback has started. If the level ends earlier,
         // the same event plays again next time. A milestone stored since then is kept for the next

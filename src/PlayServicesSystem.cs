@@ -59,7 +59,7 @@ public class PlayServicesSystem : MonoBehaviour
         }
     }
 
-    public void AchievementsUpdage(int Set)
+    public void AchievementsUpdate(int Set)
     {
         switch (Set)
         {

@@ -112,7 +112,7 @@ public class ShopPage : MonoBehaviour {
 
 			PlayerPrefs.SetInt("BgmSetting",BGMSetting);
 
-			BgmSystemClass.BgemCheckSetting();
+			BgmSystemClass.BgmCheckSetting();
 		}
 		//--------------------------------
 		JumpCount = PlayerPrefs.GetFloat ("ItemJump") + PlayerPrefs.GetFloat ("ItemJumpMin");
@@ -145,7 +145,7 @@ public class ShopPage : MonoBehaviour {
 			ModeStage = PlayerPrefs.GetInt ("HalloweenModeStage");
 			break;
 		}
-		ItemTpypSettingEvent ();
+		ItemTypeSettingEvent ();
 		//-------------------------------
 		StartItemCheck ();
 		//-------------------------------
@@ -159,7 +159,7 @@ public class ShopPage : MonoBehaviour {
 		if (PlayerPrefs.GetInt ("PopUpCheck") == 1)
 		{
 			ItemType = 2;
-			ItemTpypSettingEvent ();
+			ItemTypeSettingEvent ();
 
 			EndPoint = -16;
 
@@ -169,7 +169,7 @@ public class ShopPage : MonoBehaviour {
 		if (PlayerPrefs.GetInt ("PopUpCheck") == 2)
 		{
 			ItemType = 2;
-			ItemTpypSettingEvent ();
+			ItemTypeSettingEvent ();
 
 			EndPoint = -34;
 
@@ -317,7 +317,7 @@ public class ShopPage : MonoBehaviour {
 
 				ShopPigDogSystemClass.Event_GuideButton_Package ();
 				ItemType = 1;
-				ItemTpypSettingEvent ();
+				ItemTypeSettingEvent ();
 
 				EndPoint = 0;
 				// x is snapped to 0 immediately. y is left alone so ItemGroupMoveSystem can ease
@@ -332,7 +332,7 @@ public class ShopPage : MonoBehaviour {
 
 				ShopPigDogSystemClass.Event_GuideButton_Item ();
 				ItemType = 2;
-				ItemTpypSettingEvent ();
+				ItemTypeSettingEvent ();
 
 				EndPoint = 0;
 				ItemGroup.transform.localPosition = new Vector3 (0, ItemGroup.transform.localPosition.y, ItemGroup.transform.localPosition.z);
@@ -345,7 +345,7 @@ public class ShopPage : MonoBehaviour {
 
 				ShopPigDogSystemClass.Event_GuideButton_Way ();
 				ItemType = 3;
-				ItemTpypSettingEvent ();
+				ItemTypeSettingEvent ();
 
 				EndPoint = 0;
 				ItemGroup.transform.localPosition = new Vector3 (0, ItemGroup.transform.localPosition.y, ItemGroup.transform.localPosition.z);
@@ -358,7 +358,7 @@ public class ShopPage : MonoBehaviour {
 
 				ShopPigDogSystemClass.Event_GuideButton_Costume ();
 				ItemType = 4;
-				ItemTpypSettingEvent ();
+				ItemTypeSettingEvent ();
 
 				EndPoint = 0;
 				ItemGroup.transform.localPosition = new Vector3 (0, ItemGroup.transform.localPosition.y, ItemGroup.transform.localPosition.z);
@@ -371,7 +371,7 @@ public class ShopPage : MonoBehaviour {
 
 				ShopPigDogSystemClass.Event_GuideButton_Coin ();
 				ItemType = 5;
-				ItemTpypSettingEvent ();
+				ItemTypeSettingEvent ();
 
 				EndPoint = 0;
 				ItemGroup.transform.localPosition = new Vector3 (0, ItemGroup.transform.localPosition.y, ItemGroup.transform.localPosition.z);
@@ -384,7 +384,7 @@ public class ShopPage : MonoBehaviour {
 
 				ShopPigDogSystemClass.Event_GuideButton_Gift ();
 				ItemType = 6;
-				ItemTpypSettingEvent ();
+				ItemTypeSettingEvent ();
 
 				EndPoint = 0;
 				ItemGroup.transform.localPosition = new Vector3 (0, ItemGroup.transform.localPosition.y, ItemGroup.transform.localPosition.z);
@@ -941,7 +941,7 @@ public class ShopPage : MonoBehaviour {
 		}
 	}
 	//--------------------------
-	public void ItemTpypSettingEvent()
+	public void ItemTypeSettingEvent()
 	{
 		if (ItemType == 1) 
 		{
@@ -1187,7 +1187,7 @@ public class ShopPage : MonoBehaviour {
 
 		//--------------------
 		ItemType = 5;
-		ItemTpypSettingEvent ();
+		ItemTypeSettingEvent ();
 
 		EndPoint = 0;
 		ItemGroup.transform.localPosition = new Vector3 (0, ItemGroup.transform.localPosition.y, ItemGroup.transform.localPosition.z);

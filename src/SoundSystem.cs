@@ -211,13 +211,13 @@ public class SoundSystem : MonoBehaviour {
 	
 	public void Gimmick_DogEvent(){
 	Gimmick_Dog.GetComponent<AudioSource>().Play();
-	StartCoroutine(DogSoundStoop(3));
+	StartCoroutine(DogSoundStop(3));
 	}
 		/// <summary>
 		/// Cuts the dog sound after waitTime with two quick volume steps over 0.2 seconds, then
 		/// restores the volume for the next play.
 		/// </summary>
-		IEnumerator DogSoundStoop(float waitTime){
+		IEnumerator DogSoundStop(float waitTime){
 			float Volume = Gimmick_Dog.GetComponent<AudioSource>().volume;
 			yield return new WaitForSeconds(waitTime);
 			Gimmick_Dog.GetComponent<AudioSource>().volume=0.2f;
@@ -229,13 +229,13 @@ public class SoundSystem : MonoBehaviour {
 		}
 	public void Gimmick_CatEvent(){
 	Gimmick_Cat.GetComponent<AudioSource>().Play();
-	StartCoroutine(CatSoundStoop(4));
+	StartCoroutine(CatSoundStop(4));
 	}
 		/// <summary>
 		/// Fades the cat sound over one second in 0.05 steps, then restores the volume for the next
 		/// play.
 		/// </summary>
-		IEnumerator CatSoundStoop(float waitTime){
+		IEnumerator CatSoundStop(float waitTime){
 			float Volume = Gimmick_Cat.GetComponent<AudioSource>().volume;
 			yield return new WaitForSeconds(waitTime);
 			Gimmick_Cat.GetComponent<AudioSource>().volume=0.25f;

@@ -29,7 +29,7 @@ public class Weather_Rain : MonoBehaviour {
 		ObjectSetting.GetComponent<MeshRenderer>().material = RainImage[Random.Range(0, 3)];
 		
 		// 컬러 설정
-		RaincolorSetting();
+		RainColorSetting();
 		
 		PlayX = GameManager.Instance.CameraObject.transform.position.x;
 		PlayY = GameManager.Instance.CameraObject.transform.position.y;
@@ -39,7 +39,7 @@ public class Weather_Rain : MonoBehaviour {
 	}
 	
 	// 컬러 설정
-	public void RaincolorSetting () {
+	public void RainColorSetting () {
 
 		switch(Random.RandomRange(0, 6)) {
 			case 0:
