@@ -14,37 +14,37 @@ public class StageMoveSystem : MonoBehaviour {
 	}
 		
 		/// <summary>
-		/// Moves the stage by StagPont, which may be negative; a target past EndingCount marks the
+		/// Moves the stage by StagePoint, which may be negative; a target past EndingCount marks the
 		/// ending as next and saves stage 1, and a target below 1 clamps to 1.
 		/// </summary>
-		public void GoalStageUp(int StagPont){
-		if(manager.ModeStage + StagPont <= manager.EndingCount && manager.ModeStage + StagPont >= 1 ){
-			manager.NextStage=manager.ModeStage+StagPont;
-			PlayerPrefs.SetInt(manager.ModeText+"ModeStage",manager.ModeStage + StagPont);
+		public void GoalStageUp(int StagePoint){
+		if(manager.ModeStage + StagePoint <= manager.EndingCount && manager.ModeStage + StagePoint >= 1 ){
+			manager.NextStage=manager.ModeStage+StagePoint;
+			PlayerPrefs.SetInt(manager.ModeText+"ModeStage",manager.ModeStage + StagePoint);
 			
 			// Only reaching stage 1 or lower triggers SaveEvent(3).
 			if(manager.NextStage<= 1){
 			manager.SaveEvent(3);
 			}
 			
-		}else if(manager.ModeStage + StagPont > manager.EndingCount){
+		}else if(manager.ModeStage + StagePoint > manager.EndingCount){
 			// NextStage of EndingCount+1 is the value GoalInFadeOut and GoalInEvent read as the
 			// ending signal.
 			manager.NextStage= manager.EndingCount+1;
 			
 			PlayerPrefs.SetInt(manager.ModeText+"ModeStage",1);
-		}else if(manager.ModeStage + StagPont < 1){ 
+		}else if(manager.ModeStage + StagePoint < 1){ 
 			manager.NextStage=1;
 			PlayerPrefs.SetInt(manager.ModeText+"ModeStage",1);
 		}
 	}
 	
 		/// <summary>
-		/// Waits Waittime, plays the stage fade or ending fade, then allows 0.85 seconds before
+		/// Waits waitTime, plays the stage fade or ending fade, then allows 0.85 seconds before
 		/// counting stages.
 		/// </summary>
-		IEnumerator GoalInFadeOut(float Waittime){
-		yield return new WaitForSeconds(Waittime);
+		IEnumerator GoalInFadeOut(float waitTime){
+		yield return new WaitForSeconds(waitTime);
 		
 			if(manager.NextStage<=manager.EndingCount){
 				manager.FaidInOutClass.FaidExitProduction();
