@@ -934,8 +934,8 @@ public class GameManager : MonoBehaviour
     private void ShotEffSetting(float speed,float shotspeed)
     {
         ShotEff.GetComponent<ParticleSystem>().startSpeed = speed;
-        ParticleSystem.VelocityOverLifetimeModule Test = ShotEff.GetComponent<ParticleSystem>().velocityOverLifetime;
-        Test.y = shotspeed;
+        ParticleSystem.VelocityOverLifetimeModule velocity = ShotEff.GetComponent<ParticleSystem>().velocityOverLifetime;
+        velocity.y = shotspeed;
     }
 
     public void ObjectShotSystem_Up()
@@ -1107,44 +1107,44 @@ public class GameManager : MonoBehaviour
             // chances are: 1 point 20%, 2 points 30%, 3 points 25%, 4 points 15%, 5 points 10%.
             if (BestStage - 1 - (ModeStage + PlusPoint) > 5)
             {
-                int Random;
-                Random = UnityEngine.Random.RandomRange(1, 21);
+                int RandomSetting;
+                RandomSetting = UnityEngine.Random.RandomRange(1, 21);
 
-                if (Random > 0 && Random <= 4)
+                if (RandomSetting > 0 && RandomSetting <= 4)
                 {
                     PlayerPrefs.SetInt("StagePoint", 1);
                 }
-                else if (Random > 4 && Random <= 10)
+                else if (RandomSetting > 4 && RandomSetting <= 10)
                 {
                     PlayerPrefs.SetInt("StagePoint", 2);
                 }
-                else if (Random > 10 && Random <= 15)
+                else if (RandomSetting > 10 && RandomSetting <= 15)
                 {
                     PlayerPrefs.SetInt("StagePoint", 3);
                 }
-                else if (Random > 15 && Random <= 18)
+                else if (RandomSetting > 15 && RandomSetting <= 18)
                 {
                     PlayerPrefs.SetInt("StagePoint", 4);
                 }
-                else if (Random > 18 && Random <= 20)
+                else if (RandomSetting > 18 && RandomSetting <= 20)
                 {
                     PlayerPrefs.SetInt("StagePoint", 5);
                 }
             }
             else if (BestStage - 1 - (ModeStage + PlusPoint) <= 5)
             {
-                int Random;
+                int RandomSetting;
                 // When the gap is 1 to 5, the roll is 1 to 10. With 1 to 3 the point is 1. With 4
                 // to 8 it is up to 3, and with 9 or 10 it is up to 4. Each result is capped so it
                 // never exceeds the gap. For example, with a gap of 2 any roll of 4 or more gives
                 // 2.
-                Random = UnityEngine.Random.RandomRange(1, 11);
+                RandomSetting = UnityEngine.Random.RandomRange(1, 11);
 
-                if (Random > 0 && Random <= 3)
+                if (RandomSetting > 0 && RandomSetting <= 3)
                 {
                     PlayerPrefs.SetInt("StagePoint", 1);
                 }
-                else if (Random > 3 && Random <= 8)
+                else if (RandomSetting > 3 && RandomSetting <= 8)
                 {
                     if (BestStage - 1 - (ModeStage + PlusPoint) > 2)
                     {
@@ -1160,7 +1160,7 @@ public class GameManager : MonoBehaviour
                     }
 
                 }
-                else if (Random > 8)
+                else if (RandomSetting > 8)
                 {
                     if (BestStage - 1 - (ModeStage + PlusPoint) > 3)
                     {

@@ -33,8 +33,8 @@ public class Gimmick_Fan : MonoBehaviour {
 			FanEff.GetComponent<ParticleSystem> ().startLifetime = 1.0f;
 			// VelocityOverLifetimeModule is a struct that writes through to its particle system,
 			// so setting y on this local copy takes effect.
-			ParticleSystem.VelocityOverLifetimeModule vel1 = FanEff.GetComponent<ParticleSystem> ().velocityOverLifetime;
-			vel1.y = 8.0f;
+			ParticleSystem.VelocityOverLifetimeModule velocity = FanEff.GetComponent<ParticleSystem> ().velocityOverLifetime;
+			velocity.y = 8.0f;
 			FanEff.GetComponent<ParticleSystem> ().startSize = 0.03f;
 		} else if (this.transform.name == "GimmickFan_Lv1_2") {
 			Power = 15;
@@ -44,8 +44,8 @@ public class Gimmick_Fan : MonoBehaviour {
 			FanEff.GetComponent<Renderer> ().material.SetColor("_EmisColor", new Color (1.0f, 1.0f, 1.0f, 0.0f));
 			FanEff.GetComponent<ParticleSystem> ().maxParticles = 20;
 			FanEff.GetComponent<ParticleSystem> ().startLifetime = 1.2f;
-			ParticleSystem.VelocityOverLifetimeModule vel2 = FanEff.GetComponent<ParticleSystem> ().velocityOverLifetime;
-			vel2.y = 8.0f;
+			ParticleSystem.VelocityOverLifetimeModule velocity = FanEff.GetComponent<ParticleSystem> ().velocityOverLifetime;
+			velocity.y = 8.0f;
 			FanEff.GetComponent<ParticleSystem> ().startSize = 0.03f;
 		} else if (this.transform.name == "GimmickFan_Lv2_1") {
 			Power = 30;
@@ -55,8 +55,8 @@ public class Gimmick_Fan : MonoBehaviour {
 			FanEff.GetComponent<Renderer> ().material.SetColor("_EmisColor", new Color (0.0f, 0.7843137f, 0.7843137f, 0.0f));
 			FanEff.GetComponent<ParticleSystem> ().maxParticles = 15;
 			FanEff.GetComponent<ParticleSystem> ().startLifetime = 0.6f;
-			ParticleSystem.VelocityOverLifetimeModule vel3 = FanEff.GetComponent<ParticleSystem> ().velocityOverLifetime;
-			vel3.y = 12.0f;
+			ParticleSystem.VelocityOverLifetimeModule velocity = FanEff.GetComponent<ParticleSystem> ().velocityOverLifetime;
+			velocity.y = 12.0f;
 			FanEff.GetComponent<ParticleSystem> ().startSize = 0.06f;
 		} else if (this.transform.name == "GimmickFan_Lv2_2") {
 			Power = 30;
@@ -65,8 +65,8 @@ public class Gimmick_Fan : MonoBehaviour {
 			FanEff.GetComponent<Renderer> ().material.SetColor("_EmisColor", new Color (0.0f, 0.7843137f, 0.7843137f, 0.0f));
 			FanEff.GetComponent<ParticleSystem> ().maxParticles = 20;
 			FanEff.GetComponent<ParticleSystem> ().startLifetime = 0.8f;
-			ParticleSystem.VelocityOverLifetimeModule vel4 = FanEff.GetComponent<ParticleSystem> ().velocityOverLifetime;
-			vel4.y = 12.0f;
+			ParticleSystem.VelocityOverLifetimeModule velocity = FanEff.GetComponent<ParticleSystem> ().velocityOverLifetime;
+			velocity.y = 12.0f;
 			FanEff.GetComponent<ParticleSystem> ().startSize = 0.06f;
 		} else if (this.transform.name == "GimmickFan_Lv3_1") {
 			Power = 50;
@@ -76,8 +76,8 @@ public class Gimmick_Fan : MonoBehaviour {
 			FanEff.GetComponent<Renderer> ().material.SetColor("_EmisColor", new Color (1.0f, 0.6666667f, 0.0f, 0.0f));
 			FanEff.GetComponent<ParticleSystem> ().maxParticles = 18;
 			FanEff.GetComponent<ParticleSystem> ().startLifetime = 0.6f;
-			ParticleSystem.VelocityOverLifetimeModule vel5 = FanEff.GetComponent<ParticleSystem> ().velocityOverLifetime;
-			vel5.y = 14.0f;
+			ParticleSystem.VelocityOverLifetimeModule velocity = FanEff.GetComponent<ParticleSystem> ().velocityOverLifetime;
+			velocity.y = 14.0f;
 			FanEff.GetComponent<ParticleSystem> ().startSize = 0.06f;
 		} else if (this.transform.name == "GimmickFan_Lv3_2") {
 			Power = 50;
@@ -87,8 +87,8 @@ public class Gimmick_Fan : MonoBehaviour {
 			FanEff.GetComponent<Renderer> ().material.SetColor("_EmisColor", new Color (1.0f, 0.6666667f, 0.0f, 0.0f));
 			FanEff.GetComponent<ParticleSystem> ().maxParticles = 22;
 			FanEff.GetComponent<ParticleSystem> ().startLifetime = 0.8f;
-			ParticleSystem.VelocityOverLifetimeModule vel6 = FanEff.GetComponent<ParticleSystem> ().velocityOverLifetime;
-			vel6.y = 14.0f;
+			ParticleSystem.VelocityOverLifetimeModule velocity = FanEff.GetComponent<ParticleSystem> ().velocityOverLifetime;
+			velocity.y = 14.0f;
 			FanEff.GetComponent<ParticleSystem> ().startSize = 0.06f;
 		} else if (this.transform.name == "Gimmick_Wind") {
 			Power = 80;

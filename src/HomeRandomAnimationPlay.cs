@@ -7,8 +7,8 @@ public class HomeRandomAnimationPlay : MonoBehaviour {
 	void Start () {
         // Integer RandomRange excludes the upper bound, so the index stays inside List. An empty
         // List has no valid index.
-        int Ramdom = Random.RandomRange(0, List.Length);
-		GetComponent<Animation>().clip = List[Ramdom];
+        int RandomSetting = Random.RandomRange(0, List.Length);
+		GetComponent<Animation>().clip = List[RandomSetting];
 		GetComponent<Animation>().Play();
 	}	
 }

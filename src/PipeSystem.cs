@@ -52,9 +52,9 @@ public class PipeSystem : MonoBehaviour {
 
 		// Values 0 to 10; only 8, 9 and 10 make an ad pipe, about 3 in 11, and only while under
 		// the cap and online.
-		int PipeCheckPoint = Random.RandomRange (0, 11);
+		int RandomSetting = Random.RandomRange (0, 11);
 
-		if (PipeCheckPoint < 8 || manager.ADPipeCheck >= manager.ADPipeMax || Application.internetReachability == NetworkReachability.NotReachable) {
+		if (RandomSetting < 8 || manager.ADPipeCheck >= manager.ADPipeMax || Application.internetReachability == NetworkReachability.NotReachable) {
 			PipeSetting ();
 		} else {
 			ADPipeSetting ();

@@ -7,8 +7,8 @@ public class RandomAnimationPlay : MonoBehaviour {
 	void Start () {
         // One clip is picked per instance at start. The exclusive upper bound keeps the index
         // inside List.
-        int Ramdom = Random.RandomRange(0, List.Length);
-		GetComponent<Animation>().clip = List[Ramdom];
+        int RandomSetting = Random.RandomRange(0, List.Length);
+		GetComponent<Animation>().clip = List[RandomSetting];
 		GetComponent<Animation>().Play();
 	}
 }

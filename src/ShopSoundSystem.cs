@@ -37,17 +37,17 @@ public class ShopSoundSystem : MonoBehaviour {
 	public void PigDogVoiceEvent(){
 		// Rounding a float in 0 to 13 gives 0 to 13 inclusive, so PigDogVoiceSound needs 14 clips;
 		// 0 to 7 get the lower pitch band, 8 the widest, 9 to 13 a narrow high one.
-		var Ram = Mathf.RoundToInt(UnityEngine.Random.RandomRange(0f,13f));
-		if(Ram <= 7){
+		var RandomSetting = Mathf.RoundToInt(UnityEngine.Random.RandomRange(0f,13f));
+		if(RandomSetting <= 7){
 		PitchPoint = UnityEngine.Random.RandomRange(1.5f,1.75f);
-		}else if(Ram == 8){
+		}else if(RandomSetting == 8){
 		PitchPoint = UnityEngine.Random.RandomRange(1.7f,2f);
-		}else if(Ram > 8){
+		}else if(RandomSetting > 8){
 		PitchPoint = UnityEngine.Random.RandomRange(1.7f,1.8f);
 		}
 		
 		PigDogVoice.GetComponent<AudioSource>().pitch = PitchPoint;
-		PigDogVoice.GetComponent<AudioSource>().clip = PigDogVoiceSound[Ram];
+		PigDogVoice.GetComponent<AudioSource>().clip = PigDogVoiceSound[RandomSetting];
 		PigDogVoice.GetComponent<AudioSource>().Play();
 	}
 	

@@ -111,17 +111,17 @@ public class SoundSystem : MonoBehaviour {
 		public void PigDogVoiceEvent(){
 		// Same draw as the shop voice: 14 possible indices, with a lower pitch band for 0 to 7
 		// here.
-		var Random = Mathf.RoundToInt(UnityEngine.Random.RandomRange(0f,13f));
-		if(Random <= 7){
+		var RandomSetting = Mathf.RoundToInt(UnityEngine.Random.RandomRange(0f,13f));
+		if(RandomSetting <= 7){
 		PitchPoint = UnityEngine.Random.RandomRange(1.4f,1.7f);
-		}else if(Random == 8){
+		}else if(RandomSetting == 8){
 		PitchPoint = UnityEngine.Random.RandomRange(1.7f,2f);
-		}else if(Random > 8){
+		}else if(RandomSetting > 8){
 		PitchPoint = UnityEngine.Random.RandomRange(1.7f,1.8f);
 		}
 		
 		PigDogVoice.GetComponent<AudioSource>().pitch = PitchPoint;
-		PigDogVoice.GetComponent<AudioSource>().clip = PigDogVoiceSound[Random];
+		PigDogVoice.GetComponent<AudioSource>().clip = PigDogVoiceSound[RandomSetting];
 		PigDogVoice.GetComponent<AudioSource>().Play();
 	}
 	
