@@ -738,12 +738,12 @@ public class ShopPage : MonoBehaviour {
 	}
 
 	//----------------------------------------
-	public void PackageGetSetting (int On)
+	public void PackageGetSetting (int Id)
 	{
 		// A value of 1 records the package as bought. Its shop entry then refreshes its own
 		// display.
-		PlayerPrefs.SetInt ("PackageGet" + On.ToString (), 1);
-		Shop_PackageSettingClass [On].PackageGetTypeSetting ();
+		PlayerPrefs.SetInt ("PackageGet" + Id.ToString (), 1);
+		Shop_PackageSettingClass [Id].PackageGetTypeSetting ();
 	}
 
 	/// <summary>
@@ -792,18 +792,18 @@ public class ShopPage : MonoBehaviour {
 		}
 	}
 	//---- Costume Get -----
-	public void CostumeGetSetting (int On)
+	public void CostumeGetSetting (int Id)
 	{
-		PlayerPrefs.SetInt ("CostumeGet" + On.ToString (), 2);
+		PlayerPrefs.SetInt ("CostumeGet" + Id.ToString (), 2);
 		PlayerPrefs.SetInt ("CostumeGet" + CostumeId.ToString (), 1);
 
-		Shop_CostumeSettingClass [On].CostumeGetTypeSetting ();
+		Shop_CostumeSettingClass [Id].CostumeGetTypeSetting ();
 		Shop_CostumeSettingClass [CostumeId].CostumeGetTypeSetting ();
 
-		PlayerPrefs.SetInt ("CostumeId", On);
+		PlayerPrefs.SetInt ("CostumeId", Id);
 
 		// Updated only after the demotion above, which relies on the old value.
-		CostumeId = On;
+		CostumeId = Id;
 
 		CostumeTarget.GetComponent<Animation> ().Play ();
 
@@ -859,17 +859,17 @@ public class ShopPage : MonoBehaviour {
 		}
 	}
 	//---- Way Get -------
-	public void WayGetSetting (int On)
+	public void WayGetSetting (int Id)
 	{
-		PlayerPrefs.SetInt ("WayGet" + On.ToString (), 2);
+		PlayerPrefs.SetInt ("WayGet" + Id.ToString (), 2);
 		PlayerPrefs.SetInt ("WayGet" + WayId.ToString (), 1);
 
-		Shop_WaySettingClass [On].WayGetTypeSetting ();
+		Shop_WaySettingClass [Id].WayGetTypeSetting ();
 		Shop_WaySettingClass [WayId].WayGetTypeSetting ();
 
-		PlayerPrefs.SetInt ("WayId", On);
+		PlayerPrefs.SetInt ("WayId", Id);
 
-		WayId = On;
+		WayId = Id;
 
 		WayTarget.GetComponent<Animation> ().Play ();
 
