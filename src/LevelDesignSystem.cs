@@ -34,39 +34,39 @@ public class LevelDesignSystem : MonoBehaviour {
 	private GameObject ObjectSave;
 
 	public string[] LevelDate;
-	private string changetext;
+	private string LevelDesignText;
 
 	// Use this for initialization
 	void Start () {
 		manager = GameManager.Instance;
 
 		// ModeCheck 0, 1 and 2 select the Number, Hard and Halloween lists. Any other value leaves
-		// changetext null.
+		// LevelDesignText null.
 		switch (manager.ModeCheck) {
 		case 0:
 			if (StageOnOff == false) {
-				changetext = Number_LevelDesignCsv [manager.ModeStage - 1].text;
+				LevelDesignText = Number_LevelDesignCsv [manager.ModeStage - 1].text;
 			} else if (StageOnOff == true) {				
-				changetext = Number_LevelDesignCsv [StageNumber].text;
+				LevelDesignText = Number_LevelDesignCsv [StageNumber].text;
 			}
 			break;
 		case 1:
 			if (StageOnOff == false) {
-				changetext = Hard_LevelDesignCsv [manager.ModeStage - 1].text;
+				LevelDesignText = Hard_LevelDesignCsv [manager.ModeStage - 1].text;
 			} else if (StageOnOff == true) {
-				changetext = Hard_LevelDesignCsv [StageNumber].text;
+				LevelDesignText = Hard_LevelDesignCsv [StageNumber].text;
 			}
 			break;
 		case 2:
 			if (StageOnOff == false) {
-				changetext = Halloween_LevelDesignCsv [manager.ModeStage - 1].text;
+				LevelDesignText = Halloween_LevelDesignCsv [manager.ModeStage - 1].text;
 			} else if (StageOnOff == true) {
-				changetext = Halloween_LevelDesignCsv [StageNumber].text;
+				LevelDesignText = Halloween_LevelDesignCsv [StageNumber].text;
 			}
 			break;
 		}
 
-		stringlist = changetext.Split ('\n');
+		stringlist = LevelDesignText.Split ('\n');
 
 		// The last split element is skipped, which expects the text to end with a newline. A file
 		// without one loses its final row.

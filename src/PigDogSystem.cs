@@ -446,10 +446,10 @@ public class PigDogSystem : MonoBehaviour {
         StartPoint();
         // The values 1 to 26 match the cases in PigDogAni. Bgm is 1 to 7, so it is always above
         // zero and BgmSetting is always overwritten.
-        int CountName = Random.RandomRange(1, 27);
+        int CountAni = Random.RandomRange(1, 27);
         int CountBgm = Random.RandomRange(1, 8);
 
-        EventPigDog(int.Parse(EventDate[0]), CountName, CountBgm);
+        EventPigDog(int.Parse(EventDate[0]), CountAni, CountBgm);
     }
 
     public void EventPigDog(int Text, int Ani, int Bgm)
