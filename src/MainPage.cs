@@ -122,10 +122,10 @@ public class MainPage : MonoBehaviour {
 				ReviewPopUp.GetComponent<Animation> ().Play ("ReviewPopOn");
 			}
 		} else if (PlayerPrefs.GetInt ("CrossMarketing") == 1) {
-			// The int overload excludes the upper bound, so NumCheck is 1 to 3, matching clips
+			// The int overload excludes the upper bound, so RandomSetting is 1 to 3, matching clips
 			// "ItemMarketingAni_1" to "_3".
-			int NumCheck = Random.RandomRange (1, 4);
-			ItemMarketingObject.GetComponent<Animation> ().Play ("ItemMarketingAni_" + NumCheck.ToString ());
+			int RandomSetting = Random.RandomRange (1, 4);
+			ItemMarketingObject.GetComponent<Animation> ().Play ("ItemMarketingAni_" + RandomSetting.ToString ());
 			ItemMarketing.GetComponent<Animation> ().Play ("CrossMarketingOn");
 		}
 	}
